@@ -1,0 +1,56 @@
+using Sage.Business.AOF;
+using Sage.Business.AOF.Agents;
+using Sage.AOF;
+using Sage.Data;
+using Sage.Diagnostics;
+using Sage.Messaging.Interfaces;
+using Sage.Messaging;
+using Sage.Data.ELNETIA;
+using Sage.Data.ELNETIA.Interfaces;
+using Sage.Data.ELNETIA.Marshal;
+using Sage.Data.Entity;
+using Sage.Data.Helpers;
+using Sage.AOF.Messages;
+using Sage.UI.Collections.Generic;
+using Sage.UI.Controls;
+using Sage.Windows.Forms.Controls;
+using WinFormsControls = Sage.Windows.Forms.Controls;
+using Sage.COMStub;
+using CORE = Sage.ClaraCSTypesLib;
+using Sage.Business.Security;
+using Sage.Tools;
+using Sage.Data.AOF;
+
+#pragma warning disable 1591
+
+namespace Sage.Windows.Forms.ActivitySecurity.STO
+{
+    /// <summary>
+    /// Agent for AddUsers page on the Activity Security form.
+    /// </summary>
+    public class AddUsersAgent : EntityRulesAgent
+    {
+        #region constants
+
+        // column names in AddUsersDMC
+        private const string IN_USE_COLUMN = "In Use";
+        private const string USERS_COLUMN = "Users";
+        private const string ACTIVITY_IDENTIFIER_COLUMN = "ActivityIdentifier";
+        private const string USER_IDENTIFIER_COLUMN = "UserIdentifier";
+        private const string CATEGORY_ID_COLUMN = "SecurityActivityCategoryId";
+
+        #endregion constants
+
+        #region protected methods
+
+        /// <summary>
+        /// Empty override. Because base.OnActivate is not called, whatever the base class does on
+        /// activation is skipped for this page.
+        /// </summary>
+        protected override void OnActivate()
+        {
+        }
+
+        #endregion protected methods
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using Sage.Applications.SDataIntegration;
+
+namespace Sage.Applications.SDataIntegration.SageSolvinorEnterprise
+{
+    class UserCredentialsForm : Applications.SDataIntegration.UserCredentialsForm
+    {
+        public UserCredentialsForm(SDataJobCostDataAccess sdaDataAccess) : base(sdaDataAccess)
+        {
+        }
+
+        /// <summary>
+        /// Supplies this product's setup control in place of the base form's control.
+        /// </summary>
+        override protected SDataJobCostSetupControl GetNewJobCostSetupControl()
+        {
+            return new SDataJobCostSetupControl();
+        }
+    }
+}
