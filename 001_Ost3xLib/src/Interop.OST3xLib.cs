@@ -16,6 +16,38 @@ namespace Ost3xLib
     [ComImport()]
     public class OSTOpenClass : IOSTOpen, OSTOpen, _IOSTOpenEvents_Event
     {
+        [DispId(1)]
+        public virtual extern string DatabaseName { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(2)]
+        public virtual extern int ProjectUID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern int ConditionUID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(6)]
+        public virtual extern string HighlightedDatabase { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [DispId(7)]
+        public virtual extern int HighlightedProjectUID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(10)]
+        public virtual extern int HighlightedConditionUID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(30)]
+        public virtual extern string ConditionXML { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        [DispId(23)]
+        public virtual extern double get_ConditionHeight([In] int lMeasure);
+
+        public virtual extern event _IOSTOpenEvents_SwitchEventHandler Switch;
+
+        public virtual extern event _IOSTOpenEvents_CloseDatabaseEventHandler CloseDatabase;
+
+        public virtual extern event _IOSTOpenEvents_CloseApplicationEventHandler CloseApplication;
+
         /// <summary>
         /// InternalCall with extern means there is no managed body. The DispId must match the type
         /// library entry, because late-bound callers dispatch by this number rather than by name.

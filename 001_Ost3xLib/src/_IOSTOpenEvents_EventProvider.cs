@@ -229,5 +229,23 @@ namespace Ost3xLib
             this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
+
+        event _IOSTOpenEvents_SwitchEventHandler _IOSTOpenEvents_Event.Switch
+        {
+            add { add_Switch(value); }
+            remove { remove_Switch(value); }
+        }
+
+        event _IOSTOpenEvents_CloseDatabaseEventHandler _IOSTOpenEvents_Event.CloseDatabase
+        {
+            add { add_CloseDatabase(value); }
+            remove { remove_CloseDatabase(value); }
+        }
+
+        event _IOSTOpenEvents_CloseApplicationEventHandler _IOSTOpenEvents_Event.CloseApplication
+        {
+            add { add_CloseApplication(value); }
+            remove { remove_CloseApplication(value); }
+        }
     }
 }

@@ -166,5 +166,17 @@ namespace Ost3xLib
             this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
+
+        event _IOstEngineEvents_ReceiveResponseEventHandler _IOstEngineEvents_Event.ReceiveResponse
+        {
+            add { add_ReceiveResponse(value); }
+            remove { remove_ReceiveResponse(value); }
+        }
+
+        event _IOstEngineEvents_CloseServerEventHandler _IOstEngineEvents_Event.CloseServer
+        {
+            add { add_CloseServer(value); }
+            remove { remove_CloseServer(value); }
+        }
     }
 }

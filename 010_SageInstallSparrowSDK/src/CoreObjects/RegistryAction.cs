@@ -152,30 +152,29 @@ namespace Sage.Install.SparrowSDK.CoreObjects
         {
             get
             {
-                // The cases test names like "DynData", but RegistryKey.ToString() returns the full
-                // hive name such as "HKEY_LOCAL_MACHINE". When no case matches, the getter returns
-                // HKEY_CURRENT_USER.
+                // RegistryKey.ToString() returns the full hive name such as "HKEY_LOCAL_MACHINE".
+                // When no case matches, the getter returns HKEY_CURRENT_USER.
                 switch (_rBaseKey.ToString())
                 {
-                    case "DynData":
+                    case "HKEY_DYN_DATA":
                         return "HKEY_DYN_DATA"; 
 
-                    case "ClassesRoot":
+                    case "HKEY_CLASSES_ROOT":
                         return "HKEY_CLASSES_ROOT"; 
 
-                    case "LocalMachine":
+                    case "HKEY_LOCAL_MACHINE":
                         return "HKEY_LOCAL_MACHINE"; 
 
-                    case "Users":
+                    case "HKEY_USERS":
                         return "HKEY_USERS"; 
 
-                    case "PerformanceData":
+                    case "HKEY_PERFORMANCE_DATA":
                         return "HKEY_PERFORMANCE_DATA"; 
 
-                    case "CurrentConfig":
+                    case "HKEY_CURRENT_CONFIG":
                         return "HKEY_CURRENT_CONFIG"; 
 
-                    case "CurrentUser":
+                    case "HKEY_CURRENT_USER":
                         return "HKEY_CURRENT_USER"; 
 
                     default:

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 
-using Sage.Install.SparrowSDK.Libraries.StdLib;
+using Sage.Install.SparrowSDK.Libraries;
 using Sage.Install.SparrowSDK.CoreObjects;
 
 namespace Sage.Install.SparrowSDK.ToolKits.PMDAutomator
