@@ -9,6 +9,8 @@ if ! { command -v mono && command -v xvfb-run && command -v xauth && ldconfig -p
 fi
 dotnet build Enterprise.sln -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
+# Settings, logs and the estimating engine's last database go to a folder of this run.
+export XDG_CONFIG_HOME=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results=$(mktemp -d)

@@ -295,7 +295,7 @@ namespace OstIntegrator
             try
             {
                 // Any failure leaves m_ostOpen null, which the check below reports.
-                m_ostOpen = new OSTOpenClass();
+                m_ostOpen = (OSTOpen)Microsoft.VisualBasic.Interaction.CreateObject("Ost3x.OSTOpen");
             }
             catch (Exception)
             {

@@ -309,6 +309,24 @@ namespace Sage.EstUserAccountControl {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The path {0} has no directory..
+        /// </summary>
+        internal static string NoDirectory {
+            get {
+                return ResourceManager.GetString("NoDirectory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The path is null or empty..
+        /// </summary>
+        internal static string NullPath {
+            get {
+                return ResourceManager.GetString("NullPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to An exception occurred performing startup checks: {0}..
         /// </summary>
         internal static string PerformStartupChecksExceptionMsg {

@@ -209,8 +209,8 @@ namespace Sage.EstUserAccountControl.Messages
             // The TryAgain flag on the options is the only way the caller learns the choice, since
             // this method returns nothing. It is set on every call and cleared by Cancel or any
             // other close, so a stale true never survives a second failure.
-            TaskDialogCommonButtons result = TaskDialogIndirect.Show(taskDialog);
-            (options as PathCheckOptions).SetFlagValue(PathCheckFlags.TryAgain, (result == TaskDialogCommonButtons.TryAgain));
+            TaskDialogResult result = TaskDialogIndirect.Show(taskDialog);
+            (options as PathCheckOptions).SetFlagValue(PathCheckFlags.TryAgain, (result == TaskDialogResult.Retry));
         }
 
         /// <summary>

@@ -179,7 +179,7 @@ namespace Sage.EstUserAccountControl.Messages
         /// </summary>
         public static void ShowAddressBookSelectionTaskDlg()
         {
-            LegacySettings settings = UserGeneralSettings.Settings;
+            LegacySettings settings = (LegacySettings)UserGeneralSettings.Settings;
 
             if (settings.GetDontAsk("GoldSelection", 0) == 0)
             {
@@ -231,7 +231,7 @@ namespace Sage.EstUserAccountControl.Messages
         /// </summary>
         public static void ShowLaunchFirstTimeTaskDlg(EstimatingDataRegistryKey keyValue)
         {
-            LegacySettings settings = UserGeneralSettings.Settings;
+            LegacySettings settings = (LegacySettings)UserGeneralSettings.Settings;
 
             if (settings.GetDontAsk("LaunchFirstTime", 0) == 0)
             {

@@ -374,7 +374,7 @@ namespace Sage.EstUserAccountControl.PathChecker
 			// "a:b", it is ignored and -1 is returned.
 			if ( iPos != -1 
 				&& iPos != 1
-				&& path[iPos] == System.IO.Path.VolumeSeparatorChar)
+				&& path[iPos] == ':')
 			{
 				return -1;
 			}

@@ -12,8 +12,6 @@ using Sage.Configuration;
 using Sage.Configuration.SSV;
 using Sage.Diagnostics;
 using Sage.EstEventLogger;
-using Sage.Globalization;
-using Sage.Globalization.Messages;
 using Sage.IO;
 using Sage.UserInteraction.TaskDialog;
 

@@ -1,10 +1,7 @@
 using System.Security.Principal;
-using Sage.IO.Compression;
-using Sage.IO.Utilities;
 using Sage.EstUserAccountControl.Internal;
 using Sage.Configuration;
 
-using Sage.EstUserAccountControl.Providers;
 
 namespace Sage.EstUserAccountControl.Settings
 {

@@ -67,7 +67,11 @@ namespace Sage.EstUserAccountControl.FileDialogs.ComCallableWrappers
         /// </summary>
         AllEstimatingDatabase = 0x20000,
         BoWinReport = 0x40000,
-        PeWinReport = 0x80000
+        PeWinReport = 0x80000,
+        /// <summary>
+        /// Estimates of either extension, *.pee and *.ptd.
+        /// </summary>
+        EFF_ALL_ESTIMATE_FILES = 0x100000
         //change tswEstimatingFileFilters if you add anything here that must be
         //included in managed code!
     };

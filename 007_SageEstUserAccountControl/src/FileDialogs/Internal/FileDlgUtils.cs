@@ -10,7 +10,6 @@ using Sage.EstUserAccountControl.Messages;
 using Sage.EstUserAccountControl.PathChecker;
 using Sage.EstUserAccountControl.PathChecker.ComCallableWrappers;
 using Sage.PInvoke;
-using Sage.StringUtility;
 
 namespace Sage.EstUserAccountControl.FileDialogs.Internal
 {
@@ -87,6 +86,9 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
                     break;
                 case EstFileFilter.AllFiles:
                     finalResult = FilterStrings.AllFiles;
+                    break;
+                case EstFileFilter.EFF_ALL_ESTIMATE_FILES:
+                    finalResult = FilterStrings.AllEstimateFilesFilter;
                     break;
                 case EstFileFilter.BoWinOptionsDatabase:
                     finalResult = FilterStrings.BoWinOptionsFilter;

@@ -48,6 +48,15 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Estimate Files (*.pee;*.ptd)|*.pee;*.ptd|All files (*.*)|*.*|.
+        /// </summary>
+        internal static string AllEstimateFilesFilter {
+            get {
+                return ResourceManager.GetString("AllEstimateFilesFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Estimating Database (*.pdd)|*.pdd|All files (*.*)|*.*|.
         /// </summary>
         internal static string AllEstimatingDatabaseFilter {

@@ -32,6 +32,7 @@ namespace Sage.EstEventLogger
 		private static string m_masterBuilderAPIId = "Master Builder API";
 		private static string m_estimatingJobCostInterfaceId = "Estimating Job Cost Interface";
 		private static string m_sageSystemVerifierId = "Sage System Verifier";
+		private static string m_ostIntegratorId = "Estimating OST Integrator";
 
 		/// <summary>
 		/// Maps each source to the event-source name it writes under. The names must match sources
@@ -97,6 +98,10 @@ namespace Sage.EstEventLogger
 
 				case EstimatingEventSource.SageSystemVerifier:
 					eventSourceName = m_sageSystemVerifierId;
+					break;
+
+				case EstimatingEventSource.OstIntegrator:
+					eventSourceName = m_ostIntegratorId;
 					break;
 
 				default:

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace Sage.EstEventLogger
 {
     /// <summary>
-    /// Exposed to COM; values are the implicit ordinals 0 to 14, so new members go at the end to
+    /// Exposed to COM; values are the implicit ordinals 0 to 15, so new members go at the end to
     /// keep existing numbers stable.
     /// </summary>
     [ComVisible(true)]
@@ -27,6 +27,7 @@ namespace Sage.EstEventLogger
         MasterBuilderAPI,
         EstimatingJobCostInterface,
         SageSystemVerifier,
-        EstimatingProjectManagementInterface
+        EstimatingProjectManagementInterface,
+        OstIntegrator
     }
 }

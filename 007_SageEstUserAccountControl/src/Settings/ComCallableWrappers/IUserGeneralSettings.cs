@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Sage.LS1.Core;
 
 namespace Sage.EstUserAccountControl.Settings.ComCallableWrappers
 {

@@ -26,12 +26,14 @@ namespace Sage.EstUserAccountControl.Settings.ComCallableWrappers
 	{
 		Hide				= 0,
 		ShowNormal			= 1,
+		SW_NORMAL			= ShowNormal,
 		ShowMinimized		= 2,
 		ShowMaximized		= 3,
 		/// <summary>
 		/// Maximize repeats the value 3 used by ShowMaximized, as in the Win32 show codes.
 		/// </summary>
 		Maximize			= 3,
+		SW_MAXIMIZE			= Maximize,
 		ShowNormalNoActivate	= 4,
 		ShowWindow			= 5,
 		Minimize			= 6,
