@@ -16,7 +16,7 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results=$(mktemp -d)
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  xvfb-run -a mono "$runner" "$dll" -nologo -noshadow -xml "$results/$name.xml" || true
+  timeout 900 xvfb-run -a mono "$runner" "$dll" -nologo -noshadow -xml "$results/$name.xml" || true
   [ -s "$results/$name.xml" ] || echo "<assemblies><assembly passed=\"0\" failed=\"1\" errors=\"1\"/></assemblies>" > "$results/$name.xml"
 done
 python3 - "$results" <<'PY'

@@ -243,7 +243,8 @@ namespace Sage.UI.Help
 		//use our internal formula to build a good help file name
 		private string GetFullHelpFileName(string helpFile)
 		{
-			string helpFileDir = Path.GetDirectoryName(PathRegistrar.ResolveUrl(helpFile));
+			helpFile = PathRegistrar.ResolveUrl(helpFile);
+			string helpFileDir = Path.GetDirectoryName(helpFile);
 			if(string.IsNullOrEmpty(helpFileDir))
 			{
 				helpFileDir = PathRegistrar.ResolveUrl(@"tsPath://Help");

@@ -428,9 +428,7 @@ namespace OstIntegrator
             if (Conditions.ContainsKey(uid))
             {
                 ConditionInfo cond = Conditions[uid];
-                // Only the project's own child nodes are searched here, while a condition node
-                // normally sits under its condition type node.
-                Node.Nodes.Remove(cond.Node);
+                cond.Node.Remove();
                 Conditions.Remove(uid);
             }
         }

@@ -16,6 +16,10 @@ namespace Sage.Configuration
         /// <summary>The data path of an application's general settings.</summary>
         public const string SettingsDataPath = "Settings";
 
+        public const string OptionsDataPath = "Options";
+
+        public const string DebugDataPath = "Debug";
+
         public static string GetKeyValueSetName(EstimatingDataRegistryKey key)
         {
             return key.ToString();

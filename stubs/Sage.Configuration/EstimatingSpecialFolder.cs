@@ -4,6 +4,18 @@ namespace Sage.Configuration
     public enum EstimatingSpecialFolder
     {
         /// <summary>The user's own estimating folder.</summary>
-        UserData
+        UserData,
+        /// <summary>The same folder as UserData.</summary>
+        UserAppData,
+        /// <summary>Estimating's data shared by all users.</summary>
+        AllUsersApplicationData,
+        /// <summary>The per-application data folder under the user's.</summary>
+        Application,
+        Installation,
+        DemoFiles,
+        DataStores,
+        EstimateFolders,
+        WWAdvProvider,
+        PrecisionData
     }
 }

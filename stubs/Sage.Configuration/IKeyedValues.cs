@@ -18,5 +18,11 @@ namespace Sage.Configuration
 
         /// <summary>The keys right under the data path; null when the path does not exist.</summary>
         IKeyValueSet[] GetAllKeyValueSets(string dataPath);
+
+        /// <summary>The names of the keys right under the data path; null when the path does not exist.</summary>
+        string[] GetKeyNames(string dataPath);
+
+        /// <summary>As GetKeyNames for a path ending in "/*"; an empty array when the path does not exist.</summary>
+        string[] GetKeyValuesNames(string dataPath);
     }
 }

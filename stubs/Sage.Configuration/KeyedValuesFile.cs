@@ -100,6 +100,22 @@ namespace Sage.Configuration
             }
         }
 
+        public string[] GetKeyNames(string dataPath)
+        {
+            IKeyValueSet[] sets = GetAllKeyValueSets(dataPath);
+            return sets == null ? null : Array.ConvertAll(sets, set => set.Key);
+        }
+
+        public string[] GetKeyValuesNames(string dataPath)
+        {
+            string path = dataPath ?? string.Empty;
+            if (path.EndsWith("*"))
+            {
+                path = path.Substring(0, path.Length - 1);
+            }
+            return GetKeyNames(path) ?? new string[0];
+        }
+
         /// <summary>The element of the key (or of the path when keyName is null), made when asked.</summary>
         private XmlElement Find(string dataPath, string keyName, bool create)
         {

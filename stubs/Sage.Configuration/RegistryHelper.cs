@@ -59,6 +59,15 @@ namespace Sage.Configuration
             }
         }
 
+        /// <summary>Writes a number (REG_DWORD) into the current key, creating the key when missing.</summary>
+        public void SetKeyValue(string valueName, int value)
+        {
+            using (RegistryKey key = m_hive.CreateSubKey(m_subKey))
+            {
+                key.SetValue(valueName, value, RegistryValueKind.DWord);
+            }
+        }
+
         public bool ContainsValueName(string valueName)
         {
             using (RegistryKey key = m_hive.OpenSubKey(m_subKey))

@@ -17,5 +17,14 @@ namespace Sage.Diagnostics
                 throw new ArgumentException(source + ": the string is empty.", argumentName);
             }
         }
+
+        /// <summary>Throws ArgumentNullException for null.</summary>
+        public static void ValidateNonNullReference(object value, string argumentName, string source)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(argumentName, source);
+            }
+        }
     }
 }

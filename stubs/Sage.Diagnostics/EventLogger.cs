@@ -22,7 +22,7 @@ namespace Sage.Diagnostics
         public static void WriteMessage(string eventSource, string message, MessageType messageType)
         {
             string line = string.Format("{0:u} [{1}] {2}: {3}{4}", DateTime.Now, messageType, eventSource,
-                (message ?? string.Empty).Replace(Environment.NewLine, " | "), Environment.NewLine);
+                (message ?? string.Empty).Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", " | "), Environment.NewLine);
             lock (m_lock)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(LogFilePath));

@@ -116,6 +116,9 @@ namespace TakeoffApplication
                 DbConnection connection;
                 if (bstrDatabase.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase) && File.Exists(bstrDatabase))
                 {
+                    // Mono's OleDb is not implemented, and a half-made OleDbConnection ends the process from its finalizer.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        throw new COMException("OleDb is not implemented.");
                     connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; Data Source = " + bstrDatabase);
                 }
                 else

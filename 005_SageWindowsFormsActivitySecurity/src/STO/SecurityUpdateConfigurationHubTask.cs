@@ -2,11 +2,9 @@ using System;
 using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 using Sage.Windows.Forms.Controls.HubControl;
 using Sage.HubService;
-using Sage.Connect;
 using System.Windows.Forms;
 using Sage.Diagnostics;
 using Sage.Configuration;
-using Sage.COMStub.EISetup.Utilities;
 using System.Data.SqlClient;
 using Sage.Constants;
 
@@ -81,7 +79,7 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
                     if( frm.FailureOccurred )
                         FireUpdateTasksStatus( this, new TaskStatusEventArgs( TaskProperties.TaskId, Sage.Constants.HubTaskState.Fail ) );
                     else
-                        FireUpdateTasksStatus(this, new TaskStatusEventArgs(TaskProperties.TaskId, Sage.Constants.HubTaskState.Complete));
+                        FireUpdateTasksStatus(this, new TaskStatusEventArgs(TaskProperties.TaskId, Sage.Constants.HubTaskState.Completed));
                 }
             }
             catch

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Sage.EstimatingRegister;
 using Sage.EstUserAccountControl.Settings;
 using Sage.IO;
 using System.Collections.ObjectModel;

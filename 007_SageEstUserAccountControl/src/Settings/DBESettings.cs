@@ -3,7 +3,6 @@ using Sage.Configuration;
 using Sage.EstUserAccountControl.Settings.ComCallableWrappers;
 using Sage.IO;
 using Sage.PInvoke;
-using Sage.StringUtility;
 
 namespace Sage.EstUserAccountControl.Settings
 {

@@ -2,7 +2,6 @@ namespace Sage.EstUserAccountControl.Settings
 {
     using Sage.IO;
     using Sage.Configuration;
-	using Sage.FDT.Diagnostics;
 	using Sage.EstUserAccountControl.Settings.ComCallableWrappers;
 
 	/// <summary>

@@ -422,7 +422,7 @@ namespace Sage.EstUserAccountControl.Settings
                 // stores location, and that value is written back so later reads find it stored.
                 if (string.IsNullOrEmpty(friendlyName))
                 {
-                    friendlyName = Paths.EstimatingPaths.GetFolderPathItem(EstimatingSpecialFolder.DataStores, "Pricer");
+                    friendlyName = Paths.Estimating.GetFolderPathItem(EstimatingSpecialFolder.DataStores, "Pricer");
                     ((IPeWinSettings)this).PricerFolder = friendlyName;
                 }
 

@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using Sage.Configuration;
-using Sage.Configuration.Internal;
-using Sage.EstimatingRegister;
 using Sage.EstUserAccountControl.PathChecker;
 using Sage.EstUserAccountControl.Settings.ComCallableWrappers;
 using Sage.EstUserAccountControl.SSV;

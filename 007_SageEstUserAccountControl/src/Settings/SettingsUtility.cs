@@ -179,7 +179,7 @@ namespace Sage.EstUserAccountControl.Settings
                 appData.AdditionalCopyrights = 0;
                 appData.RegistrationName = (this as ISettingsUtility).GetRegistrationName();
                 appData.ActivationCode = activationCode;
-                appData.SystemFolder = Paths.EstimatingPaths.InstallationFolder;
+                appData.SystemFolder = Paths.Estimating.InstallationFolder;
 
                 // ApplicationDataFolder exists only on the extended interface, so it is set only
                 // when appData implements ITSApplicationData2.

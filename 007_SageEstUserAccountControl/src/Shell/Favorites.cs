@@ -2,7 +2,6 @@ using System;
 using Sage.Configuration;
 using Sage.Diagnostics;
 using Sage.EstUserAccountControl.Settings;
-using Sage.EstimatingRegister;
 using System.IO;
 using Sage.IO;
 using IWshRuntimeLibrary;

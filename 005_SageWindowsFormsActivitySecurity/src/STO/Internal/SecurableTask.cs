@@ -2,7 +2,6 @@ using System;
 using Sage.Logging;
 using Sage.Business.AOF;
 using Sage.Business.Security;
-using Sage.LS1.ASBS;
 using Sage.LS1.QueryBuilder;
 
 namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal

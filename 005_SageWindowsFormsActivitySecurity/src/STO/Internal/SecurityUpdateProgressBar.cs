@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Sage.Threading;
-using Sage.Windows.Forms.ActivitySecurity.Resources;
+using Sage.Diagnostics;
 using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 using System.Timers;
 

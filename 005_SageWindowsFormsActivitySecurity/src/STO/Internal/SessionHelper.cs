@@ -19,9 +19,9 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal
         {
             ISession session = null;
 
-            if (ws.Contains(Constants.Session, WorkingSetScope.Global))
+            if (ws.Contains(Sage.AOF.Constants.Session, WorkingSetScope.Global))
             {
-                session = ws.GetValue(Constants.Session, WorkingSetScope.Global) as ISession;
+                session = ws.GetValue(Sage.AOF.Constants.Session, WorkingSetScope.Global) as ISession;
             }
 
             // The global session is used only when it has a system connection object; otherwise a

@@ -4,11 +4,7 @@ using System.Runtime.InteropServices;
 
 using Sage.UI.CommonDialogs;
 
-using Sage.LS1.Core;
-using Sage.OS.Description;
 using Sage.Configuration;
-using Sage.OS.Description.Pdw;
-using Sage.OS.Description.Tdk;
 
 namespace Sage.EstUserAccountControl.Settings.ComCallableWrappers
 {

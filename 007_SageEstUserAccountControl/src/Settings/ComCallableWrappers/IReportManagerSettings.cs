@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Sage.LS1.Core;
 
 namespace Sage.EstUserAccountControl.Settings.ComCallableWrappers
 {

@@ -1,8 +1,5 @@
 using System.Xml.XPath;
 using System.Xml;
-using Sage.SData.Client.Core;
-using Sage.SData.Client.Extensions;
-using Sage.SData.Client.Atom;
 
 using System.Windows.Forms;
 

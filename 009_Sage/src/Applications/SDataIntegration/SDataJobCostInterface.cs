@@ -243,7 +243,7 @@ namespace Sage.Applications.SDataIntegration.SageProjectManagement
           /// Reuses the cached data access until the server or company name changes, then replaces
           /// it. Name comparison is exact and case-sensitive.
           /// </summary>
-          protected override SDataJobCostDataAccess GetDataAccess(string strServerName, string strCompanyName)
+          protected override Sage.Applications.SDataIntegration.SDataJobCostDataAccess GetDataAccess(string strServerName, string strCompanyName)
           {
                if(DataAccess == null || strServerName != LastServerName || strCompanyName != LastCompanyName)
                {

@@ -4,8 +4,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using STOJobCost;
-using Sage.LS1.Messaging;
-using Sage.LS1.Messaging.Interfaces;
 using System.ComponentModel;
 using System.Reflection;
 using System.Security.Permissions;

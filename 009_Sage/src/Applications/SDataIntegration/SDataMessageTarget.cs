@@ -1,6 +1,5 @@
 using System;
 using Sage.Configuration;
-using Sage.LS1.Messaging.Interfaces;
 using Sage.SData.Client;
 using Sage.SData.Client.BusinessObjects;
 using STOJobCost;

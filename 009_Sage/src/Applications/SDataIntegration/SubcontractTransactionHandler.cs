@@ -2,12 +2,6 @@ using System.Xml;
 using SDI = Sage.Applications.SDataIntegration;
 using STOJobCost;
 
-using Sage.SData.Client.Atom;
-using Sage.SData.Client.Extensions;
-using Sage.SData.Client.Core;
-using Sage.SData.Client.Framework;
-using Sage.SData.Client.Providers;
-using Sage.SData.Client.Schemas;
 using Sage.SData.Client.BusinessObjects;
 
 namespace Sage.Applications.SDataIntegration

@@ -7,7 +7,7 @@ namespace Sage.Applications.SDataIntegration.SageProjectManagement
 	/// </summary>
 	internal class UserCredentialsForm : Sage.Applications.SDataIntegration.UserCredentialsForm
 	{
-		public UserCredentialsForm(SDataJobCostDataAccess sdaDataAccess) : base(sdaDataAccess)
+		public UserCredentialsForm(Sage.Applications.SDataIntegration.SDataJobCostDataAccess sdaDataAccess) : base(sdaDataAccess)
 		{
 		}
 

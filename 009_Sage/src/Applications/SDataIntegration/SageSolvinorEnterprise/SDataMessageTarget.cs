@@ -2,7 +2,6 @@ using System;
 using Sage.Applications.SDataIntegration;
 using System.Runtime.InteropServices;
 using STOJobCost;
-using Sage.LS1.Messaging.Interfaces;
 
 namespace Sage.Applications.SDataIntegration.SageSolvinorEnterprise
 {

@@ -5,14 +5,14 @@ namespace Sage.Applications.SDataIntegration.SageSolvinorEnterprise
 {
     class UserCredentialsForm : Applications.SDataIntegration.UserCredentialsForm
     {
-        public UserCredentialsForm(SDataJobCostDataAccess sdaDataAccess) : base(sdaDataAccess)
+        public UserCredentialsForm(Sage.Applications.SDataIntegration.SDataJobCostDataAccess sdaDataAccess) : base(sdaDataAccess)
         {
         }
 
         /// <summary>
         /// Supplies this product's setup control in place of the base form's control.
         /// </summary>
-        override protected SDataJobCostSetupControl GetNewJobCostSetupControl()
+        override protected Sage.Applications.SDataIntegration.SDataJobCostSetupControl GetNewJobCostSetupControl()
         {
             return new SDataJobCostSetupControl();
         }

@@ -1,0 +1,10 @@
+// Stand-in for Sage.Business.Security.IRelationsServices of the maker's Sage.Business.Security library.
+namespace Sage.Business.Security
+{
+    public interface IRelationsServices
+    {
+        bool AssociationExistsById(string id);
+
+        void AddAssociationById(string id);
+    }
+}
