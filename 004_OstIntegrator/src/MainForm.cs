@@ -383,6 +383,7 @@ namespace OstIntegrator
                 if (m_estWrapper.OpenDatabase(databaseFullPath))
                 {
                     // Save the attached files database info
+                    if (attachedFilesPath.Length > 0) Directory.CreateDirectory(attachedFilesPath);
                     m_databaseRoot.XmlStore(attachedFilesPath);
 
                     // The new database's links are loaded from its own folder and replace the
