@@ -3,6 +3,7 @@ namespace Sage.AOF
 {
     public enum WorkingSetScope
     {
-        Global
+        Global,
+        Task
     }
 }

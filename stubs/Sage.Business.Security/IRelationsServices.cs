@@ -6,5 +6,9 @@ namespace Sage.Business.Security
         bool AssociationExistsById(string id);
 
         void AddAssociationById(string id);
+
+        void RemoveAssociationById(string id);
+
+        bool AssociationExistsByName(string name);
     }
 }

@@ -13,11 +13,38 @@ namespace Sage.Business.Security
             Row = row;
         }
 
+        public RoleClass()
+        {
+        }
+
+        /// <summary>The id of the role with that name; empty when there is none.</summary>
+        public static string GetIdFromName(Sage.Business.AOF.IEntityService entityService, string name)
+        {
+            DataRow row = SecurityStore.Find(entityService, "Roles", RoleIdentifierName, name);
+            return row == null ? string.Empty : (string)row["SecurityRoleId"];
+        }
+
+        /// <summary>Works on the values of a row of a role table.</summary>
+        public void LoadValues(DataRow row)
+        {
+            Row = row;
+        }
+
+        public void SaveValues(DataRow row)
+        {
+            if (row != Row)
+            {
+                row[RoleIdentifierName] = RoleName;
+                row["SecurityRoleId"] = SecurityRoleId;
+            }
+        }
+
         internal DataRow Row { get; private set; }
 
         public string SecurityRoleId
         {
             get { return (string)Row["SecurityRoleId"]; }
+            set { Row["SecurityRoleId"] = value; }
         }
 
         public string RoleName

@@ -19,7 +19,7 @@ namespace Sage.Business.Security
         {
             DataSet ds = new DataSet("SecurityStore");
             AddTable(ds, "Roles", "SecurityRoleId", RoleClass.RoleIdentifierName, "Description");
-            AddTable(ds, "Users", "UserId", "UserName", "Password", "Description");
+            AddTable(ds, "Users", "UserId", "UserName", "Password", "Description", "LinkedDatabaseUser");
             AddTable(ds, "Activities", "ActivityId", "ActivityName", "DisplayName", "Description",
                 "AlternateActivityId").Columns.Add("Disabled", typeof(bool)).DefaultValue = false;
             DataTable categories = AddTable(ds, "ActivityCategories", "ActivityCategoryId",
@@ -56,6 +56,7 @@ namespace Sage.Business.Security
                 if (File.Exists(path))
                 {
                     ds.ReadXml(path, XmlReadMode.IgnoreSchema);
+                    ds.AcceptChanges();
                     return ds;
                 }
                 foreach (string role in new[] { "Security Administrator", "Application Administrator" })
@@ -63,6 +64,7 @@ namespace Sage.Business.Security
                     ds.Tables["Roles"].Rows.Add(Guid.NewGuid().ToString(), role, role);
                 }
                 Write(path, ds);
+                ds.AcceptChanges();
                 return ds;
             }
         }
@@ -77,7 +79,7 @@ namespace Sage.Business.Security
         {
             foreach (DataRow row in table.Rows)
             {
-                if (string.Equals((string)row[column], value ?? string.Empty))
+                if (row.RowState != DataRowState.Deleted && string.Equals((string)row[column], value ?? string.Empty))
                 {
                     return row;
                 }

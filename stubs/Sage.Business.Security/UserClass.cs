@@ -5,9 +5,30 @@ namespace Sage.Business.Security
 {
     public class UserClass
     {
+        public const string UniqueRowIdentifierColumnName = "UserId";
+        public const string RetrieveSageUserParameter = "UserName";
+        public const string UserDescriptionColumnName = "Description";
+
         internal UserClass(DataRow row)
         {
             Row = row;
+        }
+
+        public UserClass()
+        {
+        }
+
+        /// <summary>Works on the values of a row of a user table.</summary>
+        public void LoadValues(DataRow row)
+        {
+            Row = row;
+        }
+
+        /// <summary>The database login linked to the user; empty when none.</summary>
+        public string LinkedDatabaseUser
+        {
+            get { return (string)Row["LinkedDatabaseUser"]; }
+            set { Row["LinkedDatabaseUser"] = value; }
         }
 
         internal DataRow Row { get; private set; }

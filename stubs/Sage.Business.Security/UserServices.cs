@@ -8,6 +8,12 @@ namespace Sage.Business.Security
     {
         public IEntityService EntityService { get; set; }
 
+        public Sage.AOF.ISession SessionInfo
+        {
+            get { return EntityService.Session; }
+            set { EntityService = EntityServiceFactory.Create(value); }
+        }
+
         public UserClass CachedUserClass { get; private set; }
 
         public IRelationsServices UserRolesRelations { get; private set; }
@@ -15,6 +21,23 @@ namespace Sage.Business.Security
         public void GetUserByName(string userName)
         {
             Cache(SecurityStore.Find(EntityService, "Users", "UserName", userName));
+        }
+
+        public void GetUserById(string userId)
+        {
+            Cache(SecurityStore.Find(EntityService, "Users", "UserId", userId));
+        }
+
+        /// <summary>Whether the cached user was made by NewUser and not yet saved.</summary>
+        public bool CachedUserIsNew()
+        {
+            return CachedUserClass.Row.RowState == System.Data.DataRowState.Detached;
+        }
+
+        public void DeleteUser()
+        {
+            SecurityStore.DeleteRow(EntityService, CachedUserClass.Row);
+            Cache(null);
         }
 
         public void NewUser()

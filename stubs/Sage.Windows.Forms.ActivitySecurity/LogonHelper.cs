@@ -20,7 +20,7 @@ namespace Sage.Windows.Forms.ActivitySecurity
             users.GetUserByName(Environment.UserName);
             if (!useEnforceSecurityDirect && users.CachedUserClass != null && users.CachedUserClass.Password.Length == 0)
             {
-                SecurityServices.CurrentUserIdentifier = users.CachedUserClass.UserId;
+                SecurityServices.SetCurrentUser(users.CachedUserClass.UserId);
                 return true;
             }
             using (LogonForm form = new LogonForm())
@@ -35,7 +35,7 @@ namespace Sage.Windows.Forms.ActivitySecurity
                 {
                     return false;
                 }
-                SecurityServices.CurrentUserIdentifier = users.CachedUserClass.UserId;
+                SecurityServices.SetCurrentUser(users.CachedUserClass.UserId);
                 return true;
             }
         }

@@ -9,5 +9,11 @@ namespace Sage.Windows.Forms.Controls
         {
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+
+        /// <summary>Shows the instruction with its details below it.</summary>
+        public static DialogResult Show(string instruction, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, TaskMessageBoxOptions options, string details)
+        {
+            return MessageBox.Show(string.IsNullOrEmpty(details) ? instruction : instruction + "\n\n" + details, caption, buttons, icon);
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace SageWindowsFormsActivitySecurity.Tests
             users.CachedUserClass.UserName = Environment.UserName;
             users.SaveUser();
             Assert.True(((ILogon)new LogonWrapper()).Logon(IntPtr.Zero));
-            Assert.Equal(users.CachedUserClass.UserId, SecurityServices.CurrentUserIdentifier);
+            Assert.Equal(users.CachedUserClass.UserId, SecurityServices.CurrentUserIdentifier());
 
             // Enforced, the logon form asks: a wrong password is refused, the right one taken.
             users.CachedUserClass.Password = "pw";

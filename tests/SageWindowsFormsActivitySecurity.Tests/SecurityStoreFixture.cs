@@ -10,12 +10,14 @@ using Xunit;
 
 namespace SageWindowsFormsActivitySecurity.Tests
 {
-    /// <summary>Each test starts from a new security store; the SQL server is set to this machine.</summary>
+    /// <summary>Each test starts from a new security store, no companies and no one logged on; the SQL server is set to this machine.</summary>
     public abstract class SecurityStoreTest : IDisposable
     {
         protected SecurityStoreTest()
         {
             File.Delete(StorePath);
+            File.Delete(Sage.Business.ELNETIA.CompanyManagementService.CompaniesFile);
+            SecurityServices.SetCurrentUser(null);
             SetSqlServer(Environment.MachineName);
         }
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Sage.AOF;
-using Sage.Windows.Forms.CompositeControls;
-using Sage.Windows.Forms.ActivitySecurity.MINOVIO.Internal;
+using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 
 namespace Sage.Windows.Forms.ActivitySecurity.MINOVIO
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using Sage.Windows.Forms.Controls;
-using Sage.Windows.Forms.Controls.DataManager;
 using Sage.Windows.Forms.EntityActions;
 using Sage.AOF;
 using Sage.Diagnostics;

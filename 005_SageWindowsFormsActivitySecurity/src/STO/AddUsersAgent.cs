@@ -1,25 +1,6 @@
 using Sage.Business.AOF;
-using Sage.Business.AOF.Agents;
 using Sage.AOF;
-using Sage.Data;
-using Sage.Diagnostics;
-using Sage.Messaging.Interfaces;
-using Sage.Messaging;
-using Sage.Data.ELNETIA;
-using Sage.Data.ELNETIA.Interfaces;
-using Sage.Data.ELNETIA.Marshal;
-using Sage.Data.Entity;
-using Sage.Data.Helpers;
-using Sage.AOF.Messages;
-using Sage.UI.Collections.Generic;
-using Sage.UI.Controls;
-using Sage.Windows.Forms.Controls;
-using WinFormsControls = Sage.Windows.Forms.Controls;
-using Sage.COMStub;
-using CORE = Sage.ClaraCSTypesLib;
 using Sage.Business.Security;
-using Sage.Tools;
-using Sage.Data.AOF;
 
 #pragma warning disable 1591
 

@@ -17,7 +17,6 @@ using Sage.Business.Security;
 using Sage.Business.Security.STO;
 using Sage.Data.AOF;
 using Sage.Data.ELNETIA;
-using Sage.Data.ELNETIA.Transactional;
 using Sage.Diagnostics;
 using Sage.Formatting;
 using Sage.MINOVIO.ApplicationAccessor;

@@ -3,10 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Sage.AOF;
 using Sage.Business.Security;
-using Sage.Constants.SDO;
-using Sage.MINOVIO.Core.Extenders;
-using Sage.MINOVIO.Security;
-using Sage.UserInterface.Framework.AOF;
 using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 
 namespace Sage.Windows.Forms.ActivitySecurity.STO

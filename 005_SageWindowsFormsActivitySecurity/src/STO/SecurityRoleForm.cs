@@ -1,12 +1,7 @@
 using System.Windows.Forms;
 using System.Data;
-using Sage.Constants.SDO;
 using Sage.AOF;
 using Sage.Diagnostics;
-using Sage.MINOVIO.Core.Extenders;
-using Sage.MINOVIO.Security;
-using Sage.UserInterface.Controls;
-using Sage.UserInterface.Framework.AOF;
 
 namespace Sage.Windows.Forms.ActivitySecurity.STO
 {

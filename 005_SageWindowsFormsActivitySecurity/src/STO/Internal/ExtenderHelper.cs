@@ -19,7 +19,7 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal
         public static ExtendSecurityAdmin GetSecurityExtensions()
         {
             ExtendSecurityAdmin extender = new ExtendSecurityAdmin();
-            extender.Formatter = new Sage.Windows.Forms.ActivitySecurity.STO.Internal.Formatter();
+            extender.Formatter = new Sage.Windows.Forms.ActivitySecurity.STO.Formatter();
             extender.ActivityDescription = Strings.ActivityDescription;
             extender.AdminRole = SecurityConstants.SecurityAdministratorRole;
             extender.UserSetupExtender = GetUserSetupExtensions() as ExtendUserSetup;

@@ -1,0 +1,7 @@
+// Stand-in for Sage.Windows.Forms.AOF.FormValidationManagerAgent of the maker's Sage.Windows.Forms library.
+namespace Sage.Windows.Forms.AOF
+{
+    public class FormValidationManagerAgent
+    {
+    }
+}
