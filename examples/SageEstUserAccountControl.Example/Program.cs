@@ -3,6 +3,11 @@ using Sage.Configuration;
 using Sage.Diagnostics;
 using Sage.EstEventLogger;
 using Sage.EstUserAccountControl.EventLogger;
+using Sage.EstUserAccountControl.FileDialogs;
+using Sage.EstUserAccountControl.Messages;
+using Sage.EstUserAccountControl.PathChecker;
+using Sage.EstUserAccountControl.ProgramsLauncher;
+using Sage.EstUserAccountControl.ProgramsLauncher.ComCallableWrappers;
 using Sage.EstUserAccountControl.EventLogger.ComCallableWrappers;
 using Sage.EstUserAccountControl.Security;
 using Sage.EstUserAccountControl.Security.ComCallableWrappers;
@@ -50,6 +55,28 @@ namespace SageEstUserAccountControl.Example
                     bool passed = app.PerformStartupChecks(args.Length > 2 && args[2] == "embedded");
                     Console.WriteLine(app.Name + " startup checks " + (passed ? "passed" : "failed") + ", set up: " + app.HasBeenSetup);
                     return passed ? 0 : 1;
+                case "open":
+                    string folder = args.Length > 1 ? args[1] : "", estimate = "";
+                    bool opened = EstimatingFileDlgMgr.FileDlgMgr.ShowOpenEstimateDlg(EstimatingDataRegistryKey.PeWin, ref folder, ref estimate);
+                    Console.WriteLine(opened ? "estimate: " + estimate + ", folder: " + folder : "cancelled");
+                    return 0;
+                case "browse":
+                    string options;
+                    bool chosen = EstimatingFileDlgMgr.FileDlgMgr.BrowseOptionsDlg(EstimatingDataRegistryKey.PeWin, args.Length > 1 ? args[1] : "", out options);
+                    Console.WriteLine(chosen ? "options folder: " + options : "cancelled");
+                    return 0;
+                case "taskdlg" when args.Length > 1:
+                    return TaskDialogVerb(args[1]);
+                case "checkpath" when args.Length > 1:
+                    Console.WriteLine(EstimatingPathChecker.CheckPath(args[1], PathCheckOptions.NotificationOption) ? "valid" : "not valid");
+                    return 0;
+                case "launch" when args.Length > 1:
+                    IProgramsLauncher launcher = new ProgramsLauncher();
+                    bool started = args[1] == "ostintegrator" ? launcher.LaunchOstIntegrator(IntPtr.Zero, true)
+                        : args[1] == "estimating" ? launcher.LaunchEstimating(IntPtr.Zero, new LaunchDataOptions { FullPathFileOrFolder = args.Length > 2 ? args[2] : null }, true)
+                        : launcher.LaunchSSV(IntPtr.Zero, true);
+                    Console.WriteLine(started ? "started" : "not started");
+                    return started ? 0 : 1;
             }
             Console.WriteLine("usage: log <information|warning|error> <message>");
             Console.WriteLine("       admin");
@@ -57,6 +84,25 @@ namespace SageEstUserAccountControl.Example
             Console.WriteLine("       settings <application> [<dataPath> <key> [value]|clear]");
             Console.WriteLine("       utility");
             Console.WriteLine("       startup <application> [embedded]");
+            Console.WriteLine("       open [folder] | browse [folder]");
+            Console.WriteLine("       taskdlg <filesystem|general|help|license|pervasive|shell|confighub>");
+            Console.WriteLine("       checkpath <path>");
+            Console.WriteLine("       launch <ostintegrator|estimating [file]|ssv>");
+            return 2;
+        }
+
+        private static int TaskDialogVerb(string group)
+        {
+            switch (group)
+            {
+                case "filesystem": TaskDialogInvoker.GetFileSystemTaskDlg().ShowFileNotFoundTaskDlg("/no/such/file.ptd", PathCheckOptions.NotificationOption); return 0;
+                case "general": TaskDialogInvoker.GetGeneralTaskDlg().ShowAddressBookSelectionTaskDlg(); return 0;
+                case "help": TaskDialogInvoker.GetHelpFileTaskDlg().ShowNoHelpTaskDialog(); return 0;
+                case "license": Console.WriteLine(TaskDialogInvoker.GetLicenseMgrTaskDlg().ShowRetryDemoOptionTaskDlg(true)); return 0;
+                case "pervasive": PervasiveTaskDialog.ShowPervasiveDatabaseSettingsTaskDialog(); return 0;
+                case "shell": ShellTaskDialog.ShowFavoritesUpdatedTaskDlg(); return 0;
+                case "confighub": ConfigurationManagerTaskDialog.ShowConfigurationHubTaskDlg(true); return 0;
+            }
             return 2;
         }
 

@@ -16,6 +16,11 @@ namespace Sage.Configuration
         DataStores,
         EstimateFolders,
         WWAdvProvider,
-        PrecisionData
+        PrecisionData,
+        /// <summary>Exports, pictures, additional files and data: under the user's estimating folder.</summary>
+        Export,
+        BmpFiles,
+        AdditionalFiles,
+        EstimatingData
     }
 }

@@ -52,7 +52,7 @@ namespace Sage.Configuration
             }
         }
 
-        public static class Estimating
+        public static partial class Estimating
         {
             /// <summary>The folder the estimating programs are installed in: the running program's folder.</summary>
             public static string InstallationFolder

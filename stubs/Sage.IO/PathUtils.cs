@@ -62,27 +62,33 @@ namespace Sage.IO
             return path.Substring(path.LastIndexOfAny(m_separators) + 1);
         }
 
-        /// <summary>The part up to and with the last separator: "C:\a\b.pee" gives "C:\a\".</summary>
+        /// <summary>The part up to and with the last separator: "C:\a\b.pee" gives "C:\a\"; an existing
+        /// folder is its own directory: "C:\a" gives "C:\a\".</summary>
         public static string GetAbsoluteDirectoryName(string path)
         {
-            if (string.IsNullOrEmpty(path))
+            if (!string.IsNullOrEmpty(path) && Directory.Exists(path))
             {
-                return string.Empty;
+                return StripTrailingSlash(path) + Path.DirectorySeparatorChar;
             }
-            return path.Substring(0, path.LastIndexOfAny(m_separators) + 1);
+            return DirectoryPart(path);
+        }
+
+        private static string DirectoryPart(string path)
+        {
+            return string.IsNullOrEmpty(path) ? string.Empty : path.Substring(0, path.LastIndexOfAny(m_separators) + 1);
         }
 
         /// <summary>The folder holding the path's last part, without the separator: "C:\a\b.pee" gives "C:\a".</summary>
         public static string GetDirectoryName(string path)
         {
-            string folder = GetAbsoluteDirectoryName(path);
+            string folder = DirectoryPart(path);
             return IsRoot(folder) ? folder : StripTrailingSlash(folder);
         }
 
         /// <summary>The name of the folder holding the path's last part: "C:\a\b.pee" gives "a".</summary>
         public static string GetFolderName(string path)
         {
-            return GetFileName(StripTrailingSlash(GetAbsoluteDirectoryName(path)));
+            return GetFileName(StripTrailingSlash(DirectoryPart(path)));
         }
 
         /// <summary>

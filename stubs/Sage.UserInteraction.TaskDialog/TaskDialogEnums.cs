@@ -13,7 +13,11 @@ namespace Sage.UserInteraction.TaskDialog
         No = 0x4,
         Cancel = 0x8,
         TryAgain = 0x10,
-        Close = 0x20
+        Close = 0x20,
+        Retry = TryAgain,
+        ButtonYes = Yes,
+        ButtonNo = No,
+        ButtonClose = Close
     }
 
     /// <summary>The button the user pressed.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for TaskDialogIndirect of the maker's Sage.UserInteraction.TaskDialog library: shows
 // the setup in a plain WinForms form (title, icon, main instruction, content, expandable details,
-// check box, footer, buttons) and returns the button pressed; closing the window is Cancel.
+// check box, footer, common and custom buttons) and returns the button pressed (a custom button's
+// ButtonId); closing the window is Cancel.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -53,7 +54,14 @@ namespace Sage.UserInteraction.TaskDialog
 
                 FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.LeftToRight };
                 body.Controls.Add(buttons);
-                TaskDialogCommonButtons common = setup.CommonButtons == TaskDialogCommonButtons.None ? TaskDialogCommonButtons.Ok : setup.CommonButtons;
+                foreach (TaskDialogButton custom in setup.Buttons)
+                {
+                    TaskDialogResult id = (TaskDialogResult)custom.ButtonId;
+                    Button button = new Button { Text = custom.ButtonText, AutoSize = true };
+                    button.Click += delegate { form.Tag = id; form.Close(); };
+                    buttons.Controls.Add(button);
+                }
+                TaskDialogCommonButtons common = setup.CommonButtons == TaskDialogCommonButtons.None && setup.Buttons.Count == 0 ? TaskDialogCommonButtons.Ok : setup.CommonButtons;
                 AddButton(form, buttons, common, TaskDialogCommonButtons.Ok, "OK", TaskDialogResult.OK);
                 AddButton(form, buttons, common, TaskDialogCommonButtons.Yes, "Yes", TaskDialogResult.Yes);
                 AddButton(form, buttons, common, TaskDialogCommonButtons.No, "No", TaskDialogResult.No);

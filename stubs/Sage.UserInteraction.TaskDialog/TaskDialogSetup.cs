@@ -1,5 +1,6 @@
 // Stand-in for TaskDialogSetup of the maker's Sage.UserInteraction.TaskDialog library: what a
 // task dialog shows. TaskDialogIndirect.Show writes the verification box's state back into Flags.
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Sage.UserInteraction.TaskDialog
@@ -29,6 +30,9 @@ namespace Sage.UserInteraction.TaskDialog
         public TaskDialogIcon FooterIcon { get; set; }
         public TaskDialogCommonButtons CommonButtons { get; set; }
         public TaskDialogFlags Flags { get; set; }
+
+        /// <summary>Custom buttons; the one pressed is returned as its ButtonId.</summary>
+        public List<TaskDialogButton> Buttons { get; } = new List<TaskDialogButton>();
 
         public bool GetFlagValue(TaskDialogFlags flag)
         {

@@ -1,6 +1,6 @@
 using System;
 using Sage.EstUserAccountControl.Internal;
-using Sage.Configuration.Paths;
+using static Sage.Configuration.Paths;
 
 namespace Sage.EstUserAccountControl.FileDialogs
 {
@@ -76,7 +76,7 @@ namespace Sage.EstUserAccountControl.FileDialogs
 
 			// A null or empty initial folder falls back to the default estimating data folder.
 			if (string.IsNullOrEmpty(GetInitialFolder()))
-				SetInitialFolder(EstimatingPaths.GetFolderPath(Configuration.EstimatingSpecialFolder.EstimatingData));
+				SetInitialFolder(Estimating.GetFolderPath(Configuration.EstimatingSpecialFolder.EstimatingData));
 
 			if (CheckPaths)
 			{
@@ -87,7 +87,7 @@ namespace Sage.EstUserAccountControl.FileDialogs
 				// This check sets no Notify or TryAgain flag, so a bad initial folder is replaced
 				// by the default with no prompt.
 				if (!PathChecker.EstimatingPathChecker.CheckFolder(GetInitialFolder(), opts))
-					SetInitialFolder(EstimatingPaths.GetFolderPath(Configuration.EstimatingSpecialFolder.EstimatingData));
+					SetInitialFolder(Estimating.GetFolderPath(Configuration.EstimatingSpecialFolder.EstimatingData));
 			}
 		}
 

@@ -97,6 +97,11 @@ namespace Sage.EstUserAccountControl.FileDialogs
 			SetFlags((int)flagValue);
         }
 
+		public void SetFlags(uint flagValue)
+		{
+			SetFlags((int)flagValue);
+		}
+
 		/// <summary>
 		/// Flags only switch options on (or off for the hide and no-dereference flags); a flag left
 		/// out of the value never undoes an earlier setting.

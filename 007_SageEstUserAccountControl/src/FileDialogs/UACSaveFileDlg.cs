@@ -122,6 +122,11 @@ namespace Sage.EstUserAccountControl.FileDialogs
             SetFlags((int)flagValue);
         }
 
+        public void SetFlags(uint flagValue)
+        {
+            SetFlags((int)flagValue);
+        }
+
         /// <summary>
         /// Sets the flags to be used when this dialog is shown.
         /// </summary>

@@ -427,7 +427,7 @@ namespace Sage.EstUserAccountControl.Messages
 
             TaskDialogSetup taskDialog = new TaskDialogSetup(new ParentWindowWrapper(options));
             taskDialog.MainInstructionText = string.Format(
-                FileSystemStrings.PathTooLongTaskDlg_MainInstruction, shortPath, PathUtils.MaxPath);
+                FileSystemStrings.PathTooLongTaskDlg_MainInstruction, shortPath, PathUtils.MaxPath, path.Length);
             taskDialog.ContentText = FileSystemStrings.PathTooLongTaskDlg_Content;
             taskDialog.CommonButtons = TaskDialogCommonButtons.Close;
             taskDialog.MainIcon = TaskDialogIcon.Error;
@@ -447,7 +447,7 @@ namespace Sage.EstUserAccountControl.Messages
 
             TaskDialogSetup taskDialog = new TaskDialogSetup(new ParentWindowWrapper(options));
             taskDialog.MainInstructionText = string.Format(
-                FileSystemStrings.PathTooLongPervasiveTaskDlg_MainInstruction, shortPath, PathUtils.MaxPath);
+                FileSystemStrings.PathTooLongPervasiveTaskDlg_MainInstruction, shortPath, PathUtils.MaxPath, path.Length);
             taskDialog.ContentText = FileSystemStrings.PathTooLongTaskDlg_Content;
             taskDialog.CommonButtons = TaskDialogCommonButtons.Close;
             taskDialog.MainIcon = TaskDialogIcon.Error;

@@ -16,6 +16,19 @@ namespace Sage.EstUserAccountControl.Messages
             BuildGenericForMoreInfoHyperLink(setup, topic);
         }
 
+        /// <summary>
+        /// For the licence manager dialogs; the topic is a page of the licence manager help.
+        /// </summary>
+        internal static void BuildLicenseMgrHyperLink(TaskDialogSetup setup)
+        {
+            BuildGenericForMoreInfoHyperLink(setup, null);
+        }
+
+        internal static void BuildLicenseMgrHyperLink(TaskDialogSetup setup, string topic)
+        {
+            BuildGenericForMoreInfoHyperLink(setup, topic);
+        }
+
         internal static void BuildGenericForMoreInfoHyperLink(TaskDialogSetup setup)
         {
             BuildGenericForMoreInfoHyperLink(setup, null);

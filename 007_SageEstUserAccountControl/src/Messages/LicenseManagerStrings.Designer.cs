@@ -149,9 +149,9 @@ namespace Sage.EstUserAccountControl.Messages {
             }
         }
         
-        internal static string LicenseExpiredTaskDlg_Description {
+        internal static string LicenseExpiredTaskDlg_Content {
             get {
-                return ResourceManager.GetString("LicenseExpiredTaskDlg_Description", resourceCulture);
+                return ResourceManager.GetString("LicenseExpiredTaskDlg_Content", resourceCulture);
             }
         }
         

@@ -29,7 +29,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 
             // The stored options folder is the fallback when the caller's initial folder does not
             // pass the path check.
-            string defaultFolder = Sage.Configuration.Paths.EstimatingPaths.GetUserDataPath(key, UserDataPath.Options);
+            string defaultFolder = Sage.Configuration.Paths.Estimating.GetUserDataPath(key, UserDataPath.Options);
             EstimatingPathChecker.CheckInitialFolder(ref initialFolder, defaultFolder);
 
             UACFolderBrowserDlg uacFileDlg = new UACFolderBrowserDlg();

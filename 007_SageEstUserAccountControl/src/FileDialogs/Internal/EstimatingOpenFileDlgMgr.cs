@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Sage.Configuration;
-using Sage.Configuration.Paths;
+using static Sage.Configuration.Paths;
 using Sage.EstUserAccountControl.FileDialogs.ComCallableWrappers;
 using Sage.EstUserAccountControl.PathChecker;
 
@@ -43,7 +43,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.OpenFile);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.BoWinWorkfile);
-			uacOpenFileDlg.Title = Sage.EstUserAccountControl.FileDialogs.Internal.Strings.SelectBuyoutWorkFileDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectBuyoutWorkFileDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
 			// ShowOpenFileDlg overwrites initialFolder with the folder the user actually browsed
 			// to, which is what gets persisted below.
@@ -85,7 +85,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.OpenFile);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.BoWinStandardsDatabase);
-			uacOpenFileDlg.Title = Sage.EstUserAccountControl.FileDialogs.Internal.Strings.SelectBuyoutStandardsDbDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectBuyoutStandardsDbDlgTitle;
 			// The dialog opens with the BoWin database filename filled in; ShowOpenFileDlg then
 			// replaces Filename with selectedStandardsFile, so this only stays if that call leaves
 			// it.
@@ -130,11 +130,11 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			selectedOptionsfile = "";
 			// Every key except BoWin gets the PeWin filter and title.
 			EstFileFilter estimatingFileFilter = EstFileFilter.PeWinOptionsDatabase;
-			string FileDlgTitle = FileDialogs.Internal.Strings.SelectPeWinOptionsFileDlgTitle;
+			string FileDlgTitle = Strings.SelectPeWinOptionsFileDlgTitle;
 			if (key == EstimatingDataRegistryKey.BoWin)
 			{
 				estimatingFileFilter = EstFileFilter.BoWinOptionsDatabase;
-				FileDlgTitle = FileDialogs.Internal.Strings.SelectBoWinOptionsFileDlgTitle;
+				FileDlgTitle = Strings.SelectBoWinOptionsFileDlgTitle;
 			}
 			return EstimatingOpenFileDlgMgr.ShowOpenDatabaseDlg(key, estimatingFileFilter, FileDlgTitle, initialFolder, ref selectedOptionsfile, ref selectedOptionsFolder, parent);
 		}
@@ -174,7 +174,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 				selectedDatafile = Sage.Configuration.Paths.Estimating.PeWinDbFilename;
 			}
 			
-			return EstimatingOpenFileDlgMgr.ShowOpenDatabaseDlg(key, estFileFilter, Sage.EstUserAccountControl.FileDialogs.Internal.Strings.SelectDatafileDlgTitle, initialFolder, ref selectedDatafile, ref selectedDatabaseFolder, parent);
+			return EstimatingOpenFileDlgMgr.ShowOpenDatabaseDlg(key, estFileFilter, Strings.SelectDatafileDlgTitle, initialFolder, ref selectedDatafile, ref selectedDatabaseFolder, parent);
 		}
 		/// <summary>
 		/// Shows the Open File Dialog to open a datafile for a BoWin or a PeWin database.
@@ -199,7 +199,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 		{
 			// A throwaway file variable; this overload reports only the folder the user picked.
 			string selectedDatafile = "";
-			return EstimatingOpenFileDlgMgr.ShowOpenDatabaseDlg(key, EstFileFilter.PeWinPeiDatabase, FileDialogs.Internal.Strings.SelectDatabaseDlgTitle, initialFolder, ref selectedDatafile, ref selectedDatabaseFolder, parent); ;
+			return EstimatingOpenFileDlgMgr.ShowOpenDatabaseDlg(key, EstFileFilter.PeWinPeiDatabase, Strings.SelectDatabaseDlgTitle, initialFolder, ref selectedDatafile, ref selectedDatabaseFolder, parent); ;
 		}
 		/// <summary>
 		/// Shows the Open File Dialog to open a datafile for a BoWin or a PeWin database or an options file.
@@ -275,14 +275,14 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			// changes the remembered last estimate.
 			if (isSource)
 			{	// Open a source estimate file and not a destination estimate file for Save
-				return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, FileDialogs.Internal.Strings.SelectCopyEstimateSourceDlgTitle, ref initialFolder, ref selectedEstimate, false, parent);
+				return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, Strings.SelectCopyEstimateSourceDlgTitle, ref initialFolder, ref selectedEstimate, false, parent);
 			}
 			// The destination uses a save dialog because the copy target may not exist yet;
 			// nothing is persisted for it.
 			UACSaveFileDlg uacSaveFileDlg = new UACSaveFileDlg();
 			uacSaveFileDlg.SetFlags((uint)EstimatingSaveFileDlgSetting.SaveFile);
 			uacSaveFileDlg.SetFileFilter(EstFileFilter.PeWinEstimate);
-			uacSaveFileDlg.Title = FileDialogs.Internal.Strings.SelectCopyEstimateDestinationDlgTitle;
+			uacSaveFileDlg.Title = Strings.SelectCopyEstimateDestinationDlgTitle;
 			// The default extension lets a typed name without extension still get the estimate
 			// extension.
 			uacSaveFileDlg.SetDefaultExtension(FilterStrings.DefaultEstimateExtension);
@@ -312,7 +312,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 		/// <returns><c>true</c> if the operation was sucessful otherwise <c>false</c></returns>
 		public static bool ShowOpenMergeEstimateDlg(EstimatingDataRegistryKey key, ref string initialFolder, ref string selectedEstimate, IWin32Window parent)
 		{
-			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, FileDialogs.Internal.Strings.SelectMasterEstimateDlgTitle, ref initialFolder, ref selectedEstimate, false, parent); ;
+			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, Strings.SelectMasterEstimateDlgTitle, ref initialFolder, ref selectedEstimate, false, parent); ;
 		}
 		/// <summary>
 		/// Shows the Open File Dialog to open an estimate file for a BoWin or a PeWin to email.
@@ -335,7 +335,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 		/// <returns><c>true</c> if the operation was sucessful otherwise <c>false</c></returns>
 		public static bool ShowOpenEstimateForEmailDlg(EstimatingDataRegistryKey key, ref string initialFolder, ref string selectedEstimate, IWin32Window parent)
 		{
-			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, FileDialogs.Internal.Strings.SelectEstimateToEmailDlgTitle, ref initialFolder, ref selectedEstimate, false, parent);
+			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, Strings.SelectEstimateToEmailDlgTitle, ref initialFolder, ref selectedEstimate, false, parent);
 		}
 		/// <summary>
 		/// Shows the Open File Dialog to open an estimate file for a BoWin or a PeWin.
@@ -358,7 +358,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 		/// <returns><c>true</c> if the operation was sucessful otherwise <c>false</c></returns>
 		public static bool ShowOpenEstimateDlg(EstimatingDataRegistryKey key, ref string initialFolder, ref string selectedEstimate, IWin32Window parent)
 		{
-			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, FileDialogs.Internal.Strings.SelectEstimateDlgTitle, ref initialFolder, ref selectedEstimate, true, parent); ;
+			return EstimatingOpenFileDlgMgr.ShowOpenEstimateDlg(key, Strings.SelectEstimateDlgTitle, ref initialFolder, ref selectedEstimate, true, parent); ;
 		}
 		/// <summary>
 		/// Shows the Open File Dialog to open an estimate file for a BoWin or a PeWin.
@@ -441,10 +441,10 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			{	// Use non-standard filters
 				uacOpenFileDlg.SetFileFilter(EstFileFilter.MiscSchedulingProject);
 			}
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectProjectDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectProjectDlgTitle;
 			// Projects default to the Live application's export folder and nothing is persisted
 			// afterwards.
-			string defaultFolder = EstimatingPaths.GetFolderPathByApp(EstimatingSpecialFolder.Export, EstimatingDataRegistryKey.Live);
+			string defaultFolder = Estimating.GetFolderPathByApp(EstimatingSpecialFolder.Export, EstimatingDataRegistryKey.Live);
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedProject, defaultFolder);
 		}
 		/// <summary>
@@ -469,9 +469,9 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableIncludeItemsFromSubfoldersCheckbox);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.OST);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectOSTDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectOSTDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
-			string defaultFolder = EstimatingPaths.GetFolderPath(EstimatingSpecialFolder.AdditionalFiles);
+			string defaultFolder = Estimating.GetFolderPath(EstimatingSpecialFolder.AdditionalFiles);
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedOSTFile, defaultFolder);
 		}
 		/// <summary>
@@ -496,9 +496,9 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.IncludeItemsFromSubfoldersCheckbox);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.CutAndFillVolumeFile);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectCutAndFillDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectCutAndFillDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
-			string defaultFolder = EstimatingPaths.GetFolderPath(EstimatingSpecialFolder.AdditionalFiles);
+			string defaultFolder = Estimating.GetFolderPath(EstimatingSpecialFolder.AdditionalFiles);
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedCutAndFillFile, defaultFolder);
 		}
 		/// <summary>
@@ -525,7 +525,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableCheckPaths);
 			uacOpenFileDlg.SetFileFilter(DefaultFileFilter.EXE);
-			uacOpenFileDlg.Title = string.Format(FileDialogs.Internal.Strings.SelecProgramDlgTitle, programName);
+			uacOpenFileDlg.Title = string.Format(Strings.SelecProgramDlgTitle, programName);
 			uacOpenFileDlg.SetParent(parent);
 			// Set after SetFlags so the path checking in ShowOpenFileDlg is skipped and the
 			// caller's folder and file pass through unchanged.
@@ -555,9 +555,9 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableCheckFileExists);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.DigitizerTabletMenu);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectTabletMenuDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectTabletMenuDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
-			string defaultFolder = EstimatingPaths.GetFolderPathByApp(EstimatingSpecialFolder.BmpFiles, EstimatingDataRegistryKey.PeWinDigitizer);
+			string defaultFolder = Estimating.GetFolderPathByApp(EstimatingSpecialFolder.BmpFiles, EstimatingDataRegistryKey.PeWinDigitizer);
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedTabletMenuFile, defaultFolder);
 		}
 		/// <summary>
@@ -584,10 +584,10 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableCheckFileMustExist);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.ReportManagerReport);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectReportManagerDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectReportManagerDlgTitle;
 			uacOpenFileDlg.FilterIndex = initialFilterIndex;
 			uacOpenFileDlg.SetParent(parent);
-			string defaultFolder = EstimatingPaths.GetFolderPathByApp(EstimatingSpecialFolder.BmpFiles, EstimatingDataRegistryKey.Live);
+			string defaultFolder = Estimating.GetFolderPathByApp(EstimatingSpecialFolder.BmpFiles, EstimatingDataRegistryKey.Live);
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedReportFile, defaultFolder);
 		}
 		/// <summary>
@@ -610,7 +610,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableCheckFileMustExist);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.MicrosoftAccessEXE);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectMicrosoftAccessEXEDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectMicrosoftAccessEXEDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
 			// With path checking off, the Program Files folder below is passed straight to the
 			// dialog.
@@ -640,12 +640,12 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.EnableCheckFileMustExist);
 			uacOpenFileDlg.SetFileFilter(DefaultFileFilter.MicrosoftAccessMDB);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectMicrosoftAccessMDBDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectMicrosoftAccessMDBDlgTitle;
 			uacOpenFileDlg.SetParent(parent);
 			// The start folder is derived from the file the caller passed, and the caller never
 			// receives the folder back.
 			string initialFolder = PathString.GetAbsoluteDirectory(selectedMSAccessMDBFile);
-			string defaultFolder = EstimatingPaths.ExportsFolder;
+			string defaultFolder = Estimating.ExportsFolder;
 
 			return EstimatingOpenFileDlgMgr.ShowOpenFileDlg(uacOpenFileDlg, ref initialFolder, ref selectedMSAccessMDBFile, defaultFolder);
 		}
@@ -681,7 +681,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			UACOpenFileDlg uacOpenFileDlg = new UACOpenFileDlg();
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.OpenMIMFile);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.MeansIntegratorMIM);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectMIMDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectMIMDlgTitle;
 			uacOpenFileDlg.SetInitialFolder(initialFolder);
 			uacOpenFileDlg.SetParent(parent);
 
@@ -724,7 +724,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			uacOpenFileDlg.SetFlags((uint)EstimatingOpenFileDlgSetting.DeleteEstimatesSetting);
 			uacOpenFileDlg.SetFileFilter(EstFileFilter.PeWinEstimate);
 			uacOpenFileDlg.SetDefaultExtension(FilterStrings.DefaultEstimateExtension);
-			uacOpenFileDlg.Title = FileDialogs.Internal.Strings.SelectEstimatesToDeleteDlgTitle;
+			uacOpenFileDlg.Title = Strings.SelectEstimatesToDeleteDlgTitle;
 			uacOpenFileDlg.SetInitialFolder(initialFolder);
 			uacOpenFileDlg.SetParent(parent);
 

@@ -4,7 +4,7 @@ using System.Diagnostics.Contracts;
 
 using Sage.Diagnostics;
 using Sage.Configuration;
-using Sage.Configuration.Paths;
+using static Sage.Configuration.Paths;
 using Sage.EstUserAccountControl.Shell;
 using Sage.EstUserAccountControl.Techcom;
 using Sage.EstUserAccountControl.PathChecker;
@@ -37,7 +37,7 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
 			saveFileDlg.SetFlags(18436);//chose system default dlg. set no read only, and only check path types.
 			saveFileDlg.SetFileFilter(EstFileFilter.PeWinEstimate);
 			saveFileDlg.Title = Strings.SelectNewEstimateFileDlgTitle;
-			string defaultPath = EstimatingPaths.GetUserDataPath(key, UserDataPath.EstimatesFolder);
+			string defaultPath = Estimating.GetUserDataPath(key, UserDataPath.EstimatesFolder);
 			// initialFolder and selectedEstimate are updated only when the user confirms. On
 			// cancel, selectedEstimate becomes empty.
 			return ShowSaveFileDlg(saveFileDlg, ref initialFolder, ref selectedEstimate, defaultPath);

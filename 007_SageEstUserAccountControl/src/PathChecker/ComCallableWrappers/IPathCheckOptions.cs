@@ -93,6 +93,9 @@ namespace Sage.EstUserAccountControl.PathChecker.ComCallableWrappers
         Notify = 0x20,
         OpenFileDialog = 0x40,
         SaveFileDialog = 0x80,
-        BrowseFolderDialog = 0x100
+        BrowseFolderDialog = 0x100,
+        /// <summary>Older names callers still use: a folder path, checked with notification.</summary>
+        vistaPath = PathIsDirectory,
+        optionPath = Notify
     }
 }

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using Sage.EstUserAccountControl.PathChecker;
+using Sage.EstUserAccountControl.PathChecker.ComCallableWrappers;
+using Xunit;
+
+namespace SageEstUserAccountControl.Tests
+{
+    public class PathCheckerTests
+    {
+        [Fact]
+        public void CheckPath_ValidMissingEmptyAndRoot()
+        {
+            string folder = Path.GetTempPath();
+            Assert.True(EstimatingPathChecker.CheckPath(folder, PathCheckOptions.Empty));
+            Assert.True(EstimatingPathChecker.CheckPath(Path.Combine(folder, "file.pee"), PathCheckOptions.Empty));
+            Assert.False(EstimatingPathChecker.CheckPath(Path.Combine(folder, "no such folder", "x.pee"), PathCheckOptions.Empty));
+            Assert.False(EstimatingPathChecker.CheckPath(null, PathCheckOptions.Empty));
+            // A drive's root is refused (no one may write there without elevation).
+            Assert.False(EstimatingPathChecker.CheckPath("/", PathCheckOptions.Empty));
+        }
+
+        [Fact]
+        public void CheckPath_WithNotify_TellsWhy_AndCreatesAMissingFolderOnYes()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "no such folder " + Guid.NewGuid().ToString("N"));
+            bool ok = false;
+            var shown = Dialogs.Answer(() =>
+            {
+                EstimatingPathChecker.CheckPath("", PathCheckOptions.NotificationOption);
+                var options = PathCheckOptions.NotificationOption;
+                options.Options |= PathCheckFlags.CanCreateDirectory;
+                ok = EstimatingPathChecker.CheckPath(Path.Combine(missing, "x.pee"), options);
+            }, "Close", "Yes");
+            Assert.Equal(2, shown.Count);
+            Assert.StartsWith("Cannot Find Directory:", shown[1]);
+            Assert.True(ok);
+            Assert.True(Directory.Exists(missing));
+        }
+
+        [Fact]
+        public void CheckFileInUse_LockedMissingAndFree()
+        {
+            string file = Path.GetTempFileName();
+            Assert.False(EstimatingPathChecker.CheckFileInUse(file, PathCheckOptions.Empty));
+            Assert.False(EstimatingPathChecker.CheckFileInUse(file + ".missing", PathCheckOptions.Empty));
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.True(EstimatingPathChecker.CheckFileInUse(file, PathCheckOptions.Empty));
+            }
+        }
+
+        [Fact]
+        public void PathString_TakesUnixPaths_AndSplitsFolderAndFile()
+        {
+            var path = new PathString("/home/x/y.pee");
+            Assert.Equal("/home/x/", path.GetAbsoluteDirectory());
+            Assert.Equal("y.pee", path.GetFileName());
+            Assert.Equal(PathCheckFlags.PathIsDirectory | PathCheckFlags.Notify, PathCheckFlags.vistaPath | PathCheckFlags.optionPath);
+        }
+    }
+}
