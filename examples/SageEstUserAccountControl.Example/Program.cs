@@ -34,6 +34,8 @@ namespace SageEstUserAccountControl.Example
                     logger.WriteMessage(EstimatingEventSource.EstimatingSettings, args[2], (MessageType)Enum.Parse(typeof(MessageType), args[1], true));
                     Console.WriteLine("logged to " + System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sage", "EventLog.log"));
                     return 0;
+                case "setup":
+                    return SetupVerb(args);
                 case "admin":
                     IUACSecurity security = new EstimatingUACSecurity();
                     Console.WriteLine(security.DoesHaveWindowsAdminRights() ? "admin rights" : "no admin rights");
@@ -80,6 +82,7 @@ namespace SageEstUserAccountControl.Example
             }
             Console.WriteLine("usage: log <information|warning|error> <message>");
             Console.WriteLine("       admin");
+            Console.WriteLine("       setup [overwrite] [nocopy]");
             Console.WriteLine("       help <file <helpFileName>|peWin <CategoryEstimater|CategoryPebasic|...>|link <SolvinorHome|News|...>>");
             Console.WriteLine("       settings <application> [<dataPath> <key> [value]|clear]");
             Console.WriteLine("       utility");
@@ -89,6 +92,27 @@ namespace SageEstUserAccountControl.Example
             Console.WriteLine("       checkpath <path>");
             Console.WriteLine("       launch <ostintegrator|estimating [file]|ssv>");
             return 2;
+        }
+
+        private class ConsoleLog : Sage.IO.IStringWriter
+        {
+            public void WriteLine(string value) { Console.WriteLine(value); }
+            public void WriteLine() { Console.WriteLine(); }
+        }
+
+        /// <summary>The installer's part: the upgrade after install; "nocopy" answers the scan by keeping the databases where they are.</summary>
+        private static int SetupVerb(string[] args)
+        {
+            var setup = new Sage.EstUserAccountControl.Setup.UserAccountControlSetup(new ConsoleLog(), Array.IndexOf(args, "overwrite") > 0);
+            setup.DatabasesScanned += (s, e) =>
+            {
+                Console.WriteLine("scanned: " + e.TotalDatabasesFound + " databases, " + e.EstimatedSize + " bytes, " + e.SourcePath + " -> " + e.DestinationPath);
+                e.CopyDatafiles = Array.IndexOf(args, "nocopy") < 0;
+            };
+            setup.DatabaseMoved += (s, e) => Console.WriteLine("moved: " + e.DatabaseName);
+            bool ok = setup.Setup();
+            Console.WriteLine(ok ? "setup succeeded" : "setup failed");
+            return ok ? 0 : 1;
         }
 
         private static int TaskDialogVerb(string group)

@@ -72,9 +72,19 @@ namespace Sage.Configuration
             }
         }
 
+        /// <summary>The folder holding the settings files (of the given profile).</summary>
+        public static string GetLocation(EstimatingDataRegistryKey key, UserProfile? profile = null)
+        {
+            return Path.GetDirectoryName(GetSettingsFullPath(key, profile));
+        }
+
         public static IKeyedValues GetKeyedValues(EstimatingDataRegistryKey key, UserProfile? profile)
         {
-            string fullPath = GetSettingsFullPath(key, profile);
+            return GetFile(GetSettingsFullPath(key, profile));
+        }
+
+        internal static KeyedValuesFile GetFile(string fullPath)
+        {
             lock (m_files)
             {
                 KeyedValuesFile file;

@@ -55,9 +55,10 @@ namespace Sage.Configuration
         public static partial class Estimating
         {
             /// <summary>The folder the estimating programs are installed in: the running program's folder.</summary>
+            /// <summary>The program's folder, ending in a separator (callers append file patterns).</summary>
             public static string InstallationFolder
             {
-                get { return AppDomain.CurrentDomain.BaseDirectory; }
+                get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; }
             }
 
             /// <summary>Where estimates and databases go by default: Estimating under the user's documents.</summary>

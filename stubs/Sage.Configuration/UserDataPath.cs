@@ -12,6 +12,7 @@ namespace Sage.Configuration
         Workfiles,
         BuyoutDatabase,
         BuyoutWorkFile,
-        LastSelectedFolder
+        LastSelectedFolder,
+        Imports
     }
 }

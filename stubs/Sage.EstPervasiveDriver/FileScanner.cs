@@ -1,6 +1,6 @@
 // Stand-in for FileScanner of the maker's Sage.EstPervasiveDriverUtils library: finds estimating
-// data files under a folder. Its default filter takes the 10.x files (.pdd databases, .pei mappings, .ptd estimates);
-// DOSFileFilter the 9.x ones (.dat).
+// data files under a folder into a PervasiveSearchResults. Its default filter takes the 10.x files
+// (PervasiveFileFilter); DOSFileFilter the 9.x ones (.dat).
 using System.Collections.Generic;
 using System.IO;
 using Sage.EstPervasiveDriverUtils.DataFileTool.Filters;
@@ -10,19 +10,24 @@ namespace Sage.EstPervasiveDriverUtils.DataFileTool
     public class FileScanner
     {
         private readonly BaseFileFilter m_filter;
-        private readonly List<string> m_results = new List<string>();
+        private readonly PervasiveSearchResults m_results;
 
-        public FileScanner() : this(new BaseFileFilter(".pdd", ".pei", ".ptd"))
+        public FileScanner() : this(new PervasiveFileFilter())
         {
         }
 
-        public FileScanner(BaseFileFilter filter)
+        public FileScanner(BaseFileFilter filter) : this(filter, new PervasiveSearchResults())
+        {
+        }
+
+        public FileScanner(BaseFileFilter filter, PervasiveSearchResults results)
         {
             m_filter = filter;
+            m_results = results;
         }
 
         /// <summary>The full paths found by the last searches.</summary>
-        public List<string> Results
+        public PervasiveSearchResults Results
         {
             get { return m_results; }
         }
@@ -30,6 +35,26 @@ namespace Sage.EstPervasiveDriverUtils.DataFileTool
         public int Search(string folder)
         {
             return Search(folder, true);
+        }
+
+        /// <summary>As Search; a folder that cannot be read is skipped when skipErrors.</summary>
+        public int Search(string folder, bool recursive, bool skipErrors)
+        {
+            if (!skipErrors || !Directory.Exists(folder))
+                return Search(folder, recursive);
+            int count = 0;
+            try
+            {
+                count = Search(folder, false);
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+                return 0;
+            }
+            if (recursive)
+                foreach (string sub in Directory.GetDirectories(folder))
+                    count += Search(sub, true, true);
+            return count;
         }
 
         /// <summary>Adds the matching files under the folder to Results; returns how many were found.</summary>

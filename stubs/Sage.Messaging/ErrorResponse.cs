@@ -9,6 +9,10 @@ namespace Sage.Messaging
         private string m_strSource;
         private Exception m_exError;
 
+        public ErrorResponse() : this(string.Empty, new InvalidOperationException("The message was not for this target."))
+        {
+        }
+
         public ErrorResponse(string strSource, Exception exError)
         {
             m_strSource = strSource;

@@ -28,6 +28,39 @@ namespace Sage.PInvoke
             return true;
         }
 
+        /// <summary>
+        /// Off Windows a program's main window is known by a file &lt;ApplicationData&gt;/Sage/Windows/&lt;class&gt;
+        /// holding its handle and process id, which that program writes.
+        /// </summary>
+        public static IntPtr FindWindow(string className, string windowName)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                return NativeFindWindow(className, windowName);
+            }
+            string file = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sage", "Windows", className);
+            if (!System.IO.File.Exists(file))
+            {
+                return IntPtr.Zero;
+            }
+            string[] parts = System.IO.File.ReadAllText(file).Split(' ');
+            try
+            {
+                if (System.Diagnostics.Process.GetProcessById(int.Parse(parts[1])).HasExited)
+                {
+                    return IntPtr.Zero;
+                }
+            }
+            catch (ArgumentException)
+            {
+                return IntPtr.Zero;
+            }
+            return new IntPtr(long.Parse(parts[0]));
+        }
+
+        [DllImport("user32.dll", EntryPoint = "FindWindow")]
+        private static extern IntPtr NativeFindWindow(string className, string windowName);
+
         [DllImport("user32.dll", EntryPoint = "GetWindowRect")]
         private static extern bool NativeGetWindowRect(IntPtr hWnd, ref Rect rect);
     }

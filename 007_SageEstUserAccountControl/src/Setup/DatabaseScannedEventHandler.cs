@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Sage.OS.Description;
 
 
 namespace Sage.EstUserAccountControl.Setup

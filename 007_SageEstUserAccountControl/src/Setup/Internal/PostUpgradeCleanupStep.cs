@@ -2,7 +2,6 @@ using Sage.EstEventLogger;
 using Sage.Configuration;
 using Sage.EstUserAccountControl.Settings;
 using Sage.EstUserAccountControl.Settings.ComCallableWrappers;
-using Sage.TSDataRegistry;
 
 namespace Sage.EstUserAccountControl.Setup.Internal
 {

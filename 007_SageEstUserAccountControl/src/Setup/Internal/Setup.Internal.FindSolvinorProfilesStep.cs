@@ -1,10 +1,8 @@
 using Microsoft.Win32;
 using System;
 using System.Windows.Forms;
-using Sage.IO.Utilities;
 using Sage.Configuration;
 using Sage.EstUserAccountControl.Internal;
-using Sage.EstUserAccountControl.Providers;
 using Sage.EstUserAccountControl.Settings;
 
 namespace Sage.EstUserAccountControl.Setup.Internal
