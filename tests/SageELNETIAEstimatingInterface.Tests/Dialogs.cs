@@ -17,12 +17,22 @@ namespace SageELNETIAEstimatingInterface.Tests
         {
             var shown = new List<string>();
             var pending = new Queue<Action<Form>>(steps);
-            var handled = new HashSet<Form>();
+            var firstSeen = new Dictionary<Form, int>();
+            int tick = 0;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
+                tick++;
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
-                if (dialog == null || !handled.Add(dialog))
+                if (dialog == null)
+                    return;
+                if (!firstSeen.ContainsKey(dialog))
+                    firstSeen[dialog] = tick;
+                // A dialog is answered once it has been up for two ticks; one that its answer left
+                // open is cancelled later, so a run fails instead of hanging.
+                if (tick - firstSeen[dialog] > 50)
+                    dialog.DialogResult = DialogResult.Cancel;
+                if (tick - firstSeen[dialog] != 2)
                     return;
                 shown.Add(dialog.Text + ": " + string.Join(" | ", Find<Label>(dialog).Select(l => l.Text)));
                 Action<Form> step = pending.Count > 0 ? pending.Dequeue() : d => d.DialogResult = DialogResult.Cancel;
