@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using Sage.Business;
 using Sage.Business.ELNETIA;
-using Sage.Business.DBB;
-using Sage.Business.CollectionsRelationships;
-using Sage.Business.BusinessDatabaseQueryCache;
-using Interop.PEDATAOBJLib;
 
 namespace Sage.ELNETIA.EstimatingInterface
 {

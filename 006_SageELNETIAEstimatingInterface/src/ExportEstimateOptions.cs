@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using Sage.Business;
 using Sage.Business.ELNETIA;
-using Sage.Business.DBB;
-using Sage.Business.CollectionsRelationships;
-using Sage.Business.BusinessDatabaseQueryCache;
-using Interop.PEDATAOBJLib;
 
 namespace Sage.ELNETIA.EstimatingInterface
 {

@@ -87,13 +87,23 @@ namespace Sage.ELNETIA.EstimatingInterface
 			{
 				// Releases every runtime-callable-wrapper reference at once so the COM server can
 				// shut down. The forced collection then clears any remaining wrappers.
-				System.Runtime.InteropServices.Marshal.FinalReleaseComObject(m_pecomServer);
+				ReleaseComObject(m_pecomServer);
 				m_pecomServer = null;
 			}
 			GC.WaitForPendingFinalizers();
 			GC.Collect();
 		}
 		#endregion
+
+		/// <summary>
+		/// Releases a wrapper of the estimating server at once; objects that are no COM wrappers
+		/// (a server in this process) are left to the garbage collector.
+		/// </summary>
+		private static void ReleaseComObject(object comObject)
+		{
+			if (System.Runtime.InteropServices.Marshal.IsComObject(comObject))
+				System.Runtime.InteropServices.Marshal.FinalReleaseComObject(comObject);
+		}
 
 		private void InitPECOM()
 		{
@@ -182,23 +192,23 @@ namespace Sage.ELNETIA.EstimatingInterface
 							pd.Progress = 90;
 
 							// Free any extra pecom interface variables.
-							System.Runtime.InteropServices.Marshal.FinalReleaseComObject(address);
-							System.Runtime.InteropServices.Marshal.FinalReleaseComObject(project);
-							System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estInformation);
+							ReleaseComObject(address);
+							ReleaseComObject(project);
+							ReleaseComObject(estInformation);
 							address = null;
 							project = null;
 							estInformation = null;
 						}
 
 						// Free any extra pecom interface variables.
-						System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estimate);
+						ReleaseComObject(estimate);
 						estimate = null;
 						GC.WaitForPendingFinalizers();
 						GC.Collect();
 
 						//Close pecom interface.
 						estimates.Close(this.m_estimateName);
-						System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estimates);
+						ReleaseComObject(estimates);
 						estimates = null;
 						GC.Collect();
 
@@ -223,6 +233,68 @@ namespace Sage.ELNETIA.EstimatingInterface
 			pd.Dispose();
 
 			return result;
+		}
+
+		/// <summary>
+		/// Reads the estimate's item count and its sort levels for the import options: sortLevelData
+		/// gets a blank entry, the location and the WBS level names, so that an entry's position
+		/// less one is its WBS index (0 for the location); sortLevelsArray maps a level name to that
+		/// index and wbsValueArray an index to the list of its values. Returns false when the
+		/// estimate's cost codes are longer than the job cost cost code format allows.
+		/// </summary>
+		public bool ValidateAndLoadSortLevels(string estName, ref short itemCount, ArrayList sortLevelData, Hashtable sortLevelsArray, Hashtable wbsValueArray)
+		{
+			InitPECOM();
+			PEDataObj.IPEEstimates estimates = m_pecomServer.Estimates;
+			PEDataObj.IPEEstimate estimate = estimates.QuickConnect(estName, "");
+			bool formatsMatch = true;
+			try
+			{
+				sortLevelData.Add("");
+				sortLevelData.Add(Strings.SortLevelLocation);
+				wbsValueArray[0] = _ToList(estimate.Locations);
+
+				PEDataObj.IPEArray levels = estimate.WBSDefinitions;
+				for (int i = 1; i <= levels.Count; i++)
+				{
+					PEDataObj.IPEWBSDefinition level = (PEDataObj.IPEWBSDefinition)levels[i];
+					sortLevelData.Add(level.Name);
+					sortLevelsArray[level.Name] = i;
+					wbsValueArray[i] = _ToList(level.Values);
+				}
+
+				PEDataObj.IPEKeyedSet estItemSet = estimate.EstItems;
+				itemCount = (short)estItemSet.Count;
+
+				this.m_fs.Refresh();
+				int costCodeLength = this.m_fs.GetCustomLength(JcCostCodeCode, JcEntire);
+				PEDataObj.IPEIterator itemIt = estItemSet.NewIterator(1);
+				PEDataObj.eITERATOR_CONDITION ret = itemIt.First();
+				while (costCodeLength > 0 && formatsMatch && ret == PEDataObj.eITERATOR_CONDITION.ITERATOR_OK)
+				{
+					PEDataObj.IPEArray cats = ((PEDataObj.IPEEstItem)itemIt.Buffer).Categories;
+					for (int j = 1; j <= cats.Count; j++)
+					{
+						string phase = ((PEDataObj.IPEEstCategory)cats[j]).JobCostPhase;
+						if (phase != null && phase.Trim().Length > costCodeLength)
+							formatsMatch = false;
+					}
+					ret = itemIt.Next();
+				}
+			}
+			finally
+			{
+				estimates.Close(estName);
+			}
+			return formatsMatch;
+		}
+
+		private static ArrayList _ToList(PEDataObj.IPEArray values)
+		{
+			ArrayList list = new ArrayList();
+			for (int i = 1; i <= values.Count; i++)
+				list.Add(values[i]);
+			return list;
 		}
 
 		//Process Estimate
@@ -500,15 +572,15 @@ namespace Sage.ELNETIA.EstimatingInterface
 									GC.WaitForPendingFinalizers();
 									GC.Collect();
 									GC.WaitForPendingFinalizers();
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estItemSet);
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estItem);
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(itemIt);
+									ReleaseComObject(estItemSet);
+									ReleaseComObject(estItem);
+									ReleaseComObject(itemIt);
 									estItemSet = null;
 									estItem = null;
 									itemIt = null;
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estAddon);
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estAddonIt);
-									System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estAddonSet);
+									ReleaseComObject(estAddon);
+									ReleaseComObject(estAddonIt);
+									ReleaseComObject(estAddonSet);
 									estAddon = null;
 									estAddonIt = null;
 									estAddonSet = null;
@@ -537,10 +609,10 @@ namespace Sage.ELNETIA.EstimatingInterface
 
 				//Close pecom interface.
 				estimates.Close(estName);
-				System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estimates);
+				ReleaseComObject(estimates);
 				estimates = null;
 
-				System.Runtime.InteropServices.Marshal.FinalReleaseComObject(estimate);
+				ReleaseComObject(estimate);
 				estimate = null;
 
 				xtw.WriteEndElement();
@@ -616,10 +688,10 @@ namespace Sage.ELNETIA.EstimatingInterface
 			double retVal = 0.0;
 			switch (cat.QtyToJobCost)
 			{
-				case PEDataObj.eQTY_TO_JOBCOST.QTC_ORDER_QUANTITY:
+				case PEDataObj.eQTY_TO_JOBCOST.JC_ORDER_QTY:
 					retVal = cat.OrderQuantity;
 					break;
-				case PEDataObj.eQTY_TO_JOBCOST.QTC_TAKEOFF_QUANTITY:
+				case PEDataObj.eQTY_TO_JOBCOST.JC_TAKEOFF_QTY:
 					retVal = takeoffQty;
 					break;
 				default:
@@ -660,10 +732,10 @@ namespace Sage.ELNETIA.EstimatingInterface
 						qty += (roundUnit / 2);
 						break;
 					case PEDataObj.eROUND_TYPE.RND_UP:
-						qty += 0;
+						qty += roundUnit - .001;
 						break;
 					case PEDataObj.eROUND_TYPE.RND_DOWN:
-						qty += roundUnit - .001;
+						qty += 0;
 						break;
 					// An unrecognised rounding direction leaves the quantity unrounded instead of
 					// truncating it.

@@ -1,5 +1,12 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using Interop.PEDataObj;
+using Mono.Data.Sqlite;
+using Sage.AOF;
+using Sage.Configuration;
+using Sage.Data.ELNETIA;
 using Sage.ELNETIA.EstimatingInterface;
 
 namespace SageELNETIAEstimatingInterface.Example
@@ -26,11 +33,48 @@ namespace SageELNETIAEstimatingInterface.Example
         private static int Main(string[] args)
         {
             string verb = args.Length > 0 ? args[0] : "";
-            if (!(verb == "start" && (args.Length == 4 || args.Length == 5 && args[4] == "new") || verb == "browse" && args.Length == 1))
+            if (!(verb == "start" && (args.Length == 4 || args.Length == 5 && args[4] == "new") || verb == "browse" && args.Length == 1
+                || verb == "create" && args.Length >= 4 && args.Length <= 6 || verb == "import" && args.Length == 4))
             {
                 Console.WriteLine("usage: start <estimate> <user> <password> [new]   start the estimating application on the estimate");
                 Console.WriteLine("       browse                                     pick an estimate in the Imports folder");
+                Console.WriteLine("       create <estimates folder> <company folder> <name> [job id] [project name]");
+                Console.WriteLine("                                                  create a new estimate for the job");
+                Console.WriteLine("       import <estimate.pee> <job id> <company folder>");
+                Console.WriteLine("                                                  import the estimate into the job");
                 return 2;
+            }
+            if (verb == "create")
+            {
+                Paths.Estimating.SetUserDataPath(EstimatingDataRegistryKey.Estimating, UserDataPath.EstimatesFolder, Path.GetFullPath(args[1]));
+                OpenCompany(args[2]);
+                var create = new CreateNewEstimate();
+                create.InitialName(args[3]);
+                create.JobId(args.Length > 4 ? args[4] : "");
+                create.ProjectName(args.Length > 5 ? args[5] : "");
+                Console.WriteLine(create.CreateEstimate() ? "created: " + create.EstimateName : "cancelled");
+                return 0;
+            }
+            if (verb == "import")
+            {
+                OpenCompany(args[3]);
+                using (var options = new ExportEstimateOptions(Path.GetFullPath(args[1]), args[2]))
+                {
+                    // ImportPEEstimate.StartImportProcess shows this dialog, but its wrapper makes the estimating
+                    // server through a licence check (CoGetClassObject/CreateInstanceLic) that stays in force; the
+                    // stand-in server is put where that check leaves the server it made.
+                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                    object peCom = typeof(ExportEstimateOptions).GetField("m_peCom", flags).GetValue(options);
+                    peCom.GetType().GetField("m_pecomServer", flags).SetValue(peCom, new PECOMServerClass());
+                    if (options.ShowDialog() != DialogResult.OK)
+                    {
+                        Console.WriteLine("cancelled");
+                        return 0;
+                    }
+                    Console.WriteLine("import valid: " + options.ImportValid);
+                    Console.WriteLine(options.ItemsXml);
+                    return options.ImportValid ? 0 : 1;
+                }
             }
             if (verb == "browse")
             {
@@ -51,6 +95,29 @@ namespace SageELNETIAEstimatingInterface.Example
                 Console.WriteLine(host.Unblocked ? "the estimating application has the estimate open" : "no answer from the estimating application");
                 return host.Unblocked ? 0 : 1;
             }
+        }
+
+        /// <summary>
+        /// Opens the company whose data folder is given as the session; a folder without a job-cost
+        /// database gets one with the sample rows.
+        /// </summary>
+        private static void OpenCompany(string folder)
+        {
+            folder = Path.GetFullPath(folder);
+            string database = Path.Combine(folder, "JobCost.db");
+            if (!File.Exists(database))
+            {
+                Directory.CreateDirectory(folder);
+                using (var connection = new SqliteConnection("Data Source=" + database))
+                using (var command = connection.CreateCommand())
+                {
+                    connection.Open();
+                    command.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JobCost.sql"))
+                        + File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleJobCost.sql"));
+                    command.ExecuteNonQuery();
+                }
+            }
+            new WorkingSet().AddValue(Constants.Session, new ELNETIASession { Company = "Sample", CompanyDataFolder = folder }, WorkingSetScope.Global);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Data;
 using Microsoft.Win32;
 using Sage.AOF;
 using Sage.Business.ELNETIA;
+using Sage.Data.ELNETIA;
 using Sage.Business.Security;
 using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 using System.Windows.Forms;

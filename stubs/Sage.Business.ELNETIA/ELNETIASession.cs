@@ -1,9 +1,12 @@
-// Stand-in for Sage.Business.ELNETIA.ELNETIASession of the maker's Sage.Business.ELNETIA library: the
-// session of a user in a company; its SystemConnection is the security store of SessionFactoryLoader.
+// Stand-in for Sage.Data.ELNETIA.ELNETIASession of the maker's libraries: the session of a user in a
+// company; its SystemConnection is the security store of SessionFactoryLoader, its
+// CompanyDataFolderConnection the company data folder (which holds the job-cost database JobCost.db).
 using Sage.AOF;
 using Sage.Business.AOF;
+using Sage.Business.ELNETIA;
+using Sage.Data.AOF;
 
-namespace Sage.Business.ELNETIA
+namespace Sage.Data.ELNETIA
 {
     public class ELNETIASession : ISession
     {
@@ -12,9 +15,14 @@ namespace Sage.Business.ELNETIA
         public string UserName { get; set; }
         public string Password { get; set; }
 
+        public IConnectionInfo CompanyDataFolderConnection
+        {
+            get { return new AccountingConnectionInfo(CompanyDataFolder, UserName, Password); }
+        }
+
         public object GetObject(string name)
         {
-            return SessionFactoryLoader.GetSession().GetObject(name);
+            return name == "CompanyDataFolderConnection" ? CompanyDataFolderConnection : SessionFactoryLoader.GetSession().GetObject(name);
         }
     }
 }

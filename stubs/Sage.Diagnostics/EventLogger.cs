@@ -29,5 +29,11 @@ namespace Sage.Diagnostics
                 File.AppendAllText(LogFilePath, line);
             }
         }
+
+        /// <summary>Logs the exception with its stack as an error of its source.</summary>
+        public static void LogException(Exception exception)
+        {
+            WriteMessage(exception.Source ?? "Application", exception.ToString(), MessageType.Error);
+        }
     }
 }

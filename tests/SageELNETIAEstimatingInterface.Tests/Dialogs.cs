@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -34,7 +35,8 @@ namespace SageELNETIAEstimatingInterface.Tests
                     dialog.DialogResult = DialogResult.Cancel;
                 if (tick - firstSeen[dialog] != 2)
                     return;
-                shown.Add(dialog.Text + ": " + string.Join(" | ", Find<Label>(dialog).Select(l => l.Text)));
+                var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                shown.Add(dialog.Text + ": " + (text != null ? text.GetValue(dialog) : string.Join(" | ", Find<Label>(dialog).Select(l => l.Text))));
                 Action<Form> step = pending.Count > 0 ? pending.Dequeue() : d => d.DialogResult = DialogResult.Cancel;
                 dialog.BeginInvoke((Action)(() => step(dialog)));
             };

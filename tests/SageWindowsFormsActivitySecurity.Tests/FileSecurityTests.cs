@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Sage.AOF;
 using Sage.Business.AOF;
 using Sage.Business.ELNETIA;
+using Sage.Data.ELNETIA;
 using Sage.Business.Security;
 using Sage.MINOVIO.DataFileInformationAccessor;
 using Sage.Windows.Forms.ActivitySecurity.STO;

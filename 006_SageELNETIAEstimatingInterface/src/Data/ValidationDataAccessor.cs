@@ -3,7 +3,6 @@ using System.Data;
 using System.Globalization;
 using Sage.Data.AOF;
 using Sage.Data.ELNETIA;
-using Sage.ELNETIA.EstimatingInterface.CommonValue;
 using Sage.ELNETIA.EstimatingInterface.Resources;
 
 namespace Sage.ELNETIA.EstimatingInterface.Data

@@ -23,6 +23,7 @@ namespace Sage.ELNETIA.EstimatingInterface.Resources
         internal static string AuditItemTakeoffQty { get { return ResourceManager.GetString("AuditItemTakeoffQty", Culture); } }
         internal static string BrowseDlgTitle { get { return ResourceManager.GetString("BrowseDlgTitle", Culture); } }
         internal static string BrowseFilter { get { return ResourceManager.GetString("BrowseFilter", Culture); } }
+        internal static string CancelButtonText { get { return ResourceManager.GetString("CancelButtonText", Culture); } }
         internal static string CancelValidationCaption { get { return ResourceManager.GetString("CancelValidationCaption", Culture); } }
         internal static string CancelValidationMsg { get { return ResourceManager.GetString("CancelValidationMsg", Culture); } }
         internal static string CategoryUnitDescriptionCheckName { get { return ResourceManager.GetString("CategoryUnitDescriptionCheckName", Culture); } }
@@ -57,6 +58,9 @@ namespace Sage.ELNETIA.EstimatingInterface.Resources
         internal static string FixableErrorCaption { get { return ResourceManager.GetString("FixableErrorCaption", Culture); } }
         internal static string FixableErrorMessage { get { return ResourceManager.GetString("FixableErrorMessage", Culture); } }
         internal static string ImportMessageBoxTitle { get { return ResourceManager.GetString("ImportMessageBoxTitle", Culture); } }
+        internal static string InvalidCategoryCheckName { get { return ResourceManager.GetString("InvalidCategoryCheckName", Culture); } }
+        internal static string InvalidCategoryCheckProblem { get { return ResourceManager.GetString("InvalidCategoryCheckProblem", Culture); } }
+        internal static string InvalidCategoryCheckResolution { get { return ResourceManager.GetString("InvalidCategoryCheckResolution", Culture); } }
         internal static string InvalidCostCodeCheckName { get { return ResourceManager.GetString("InvalidCostCodeCheckName", Culture); } }
         internal static string InvalidCostCodeCheckProblem { get { return ResourceManager.GetString("InvalidCostCodeCheckProblem", Culture); } }
         internal static string InvalidCostCodeCheckResolution { get { return ResourceManager.GetString("InvalidCostCodeCheckResolution", Culture); } }
@@ -76,11 +80,16 @@ namespace Sage.ELNETIA.EstimatingInterface.Resources
         internal static string JcJobEntityOperationSet { get { return ResourceManager.GetString("JcJobEntityOperationSet", Culture); } }
         internal static string JcJobEntityParameter { get { return ResourceManager.GetString("JcJobEntityParameter", Culture); } }
         internal static string MessageFormat { get { return ResourceManager.GetString("MessageFormat", Culture); } }
+        internal static string NewEstimateDlgTitle { get { return ResourceManager.GetString("NewEstimateDlgTitle", Culture); } }
+        internal static string NewEstimateExists { get { return ResourceManager.GetString("NewEstimateExists", Culture); } }
+        internal static string NewEstimateListButton { get { return ResourceManager.GetString("NewEstimateListButton", Culture); } }
+        internal static string NewEstimateNameLabel { get { return ResourceManager.GetString("NewEstimateNameLabel", Culture); } }
         internal static string NewExtraDescription { get { return ResourceManager.GetString("NewExtraDescription", Culture); } }
         internal static string NoGridItemSelectedMsg { get { return ResourceManager.GetString("NoGridItemSelectedMsg", Culture); } }
         internal static string NonFixableErrorCaption { get { return ResourceManager.GetString("NonFixableErrorCaption", Culture); } }
         internal static string NonFixableErrorMessage { get { return ResourceManager.GetString("NonFixableErrorMessage", Culture); } }
         internal static string NotApplicable { get { return ResourceManager.GetString("NotApplicable", Culture); } }
+        internal static string OKButtonText { get { return ResourceManager.GetString("OKButtonText", Culture); } }
         internal static string PjMessageId { get { return ResourceManager.GetString("PjMessageId", Culture); } }
         internal static string ProgressMessage { get { return ResourceManager.GetString("ProgressMessage", Culture); } }
         internal static string ReportCaption { get { return ResourceManager.GetString("ReportCaption", Culture); } }

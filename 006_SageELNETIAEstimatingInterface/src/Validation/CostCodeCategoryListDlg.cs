@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Sage.ELNETIA.EstimatingInterface.Data;
 using Sage.ELNETIA.EstimatingInterface.Validation.Checks;
-using Sage.ELNETIA.EstimatingInterface.Validation.Utility;
 using Sage.ELNETIA.EstimatingInterface.Properties;
 using Sage.Business.ELNETIA;
 
@@ -337,6 +336,9 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
             {
                 doExecJobBindData();
             }
+            // The columns are set up after binding; binding again makes the grid map them.
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = bindingSource1;
         }
 
         /// <summary>

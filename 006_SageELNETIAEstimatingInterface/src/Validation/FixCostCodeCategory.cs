@@ -232,8 +232,6 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
             this.phaseDataGridViewTextBoxColumn,
             this.Item,
             this.Description});
-            this.dataGridView.DataMember = "ItemInfo";
-            this.dataGridView.DataSource = this.dataSet;
             this.helpProvider.SetHelpFile(this.dataGridView, null);
             this.helpProvider.SetHelpPage(this.dataGridView, null);
             this.dataGridView.MultiSelect = false;
@@ -356,6 +354,8 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
             ((System.ComponentModel.ISupportInitialize)(this.dataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
+            this.dataGridView.DataMember = "ItemInfo";
+            this.dataGridView.DataSource = this.dataSet;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -7,7 +7,6 @@ using Sage.Diagnostics;
 using Sage.StringUtility;
 using Sage.StringUtility.ComCallableWrappers;
 using Sage.StringUtility.Reports;
-using Sage.MINOVIO.Core;
 
 using PEDataObj = Interop.PEDataObj;
 using Sage.ELNETIA.EstimatingInterface.Data;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using Sage.ELNETIA.EstimatingInterface.Data;
-using Sage.ELNETIA.EstimatingInterface.Data.ValidationDS;
+using static Sage.ELNETIA.EstimatingInterface.Data.ValidationDS;
 
 using PEDataObj = Interop.PEDataObj;
 

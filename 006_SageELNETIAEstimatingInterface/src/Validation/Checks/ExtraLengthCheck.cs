@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using Sage.ELNETIA.EstimatingInterface.Data;
-using Sage.ELNETIA.EstimatingInterface.Data.ValidationDS;
+using static Sage.ELNETIA.EstimatingInterface.Data.ValidationDS;
 
 namespace Sage.ELNETIA.EstimatingInterface.Validation.Checks
 {
