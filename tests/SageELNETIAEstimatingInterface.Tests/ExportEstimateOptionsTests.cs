@@ -53,6 +53,21 @@ namespace SageELNETIAEstimatingInterface.Tests
         }
 
         [Fact]
+        public void StartImportProcess_ReportsTheServerItCannotCreate_AndImportsNothing()
+        {
+            JobCost.OpenCompany(Rows);
+            string xml = null;
+            bool imported = true;
+            var shown = Dialogs.Handle(() => imported = new ImportPEEstimate().StartImportProcess("Job.pee", "10001", ref xml),
+                box => box.DialogResult = DialogResult.OK);
+
+            // The estimating server's licence check (CreateInstanceLic, no ole32 here) stops the options dialog at Load.
+            Assert.Contains("Estimating server error: ", Assert.Single(shown));
+            Assert.False(imported);
+            Assert.Equal("", xml);
+        }
+
+        [Fact]
         public void OneWbsValue_Rounded_ImportsOnlyItsItems_WithRoundedQuantities()
         {
             var options = Options();
