@@ -683,7 +683,7 @@ namespace Sage.ELNETIA.EstimatingInterface
 
 		// determine the quantity using the QtyToJobCost property
 		// retrieve the quantity from the order qty or takeoff qty
-		private static double _DetermineQty(PEDataObj.IPEEstCategory cat, double takeoffQty, bool roundQuantities)
+		internal static double _DetermineQty(PEDataObj.IPEEstCategory cat, double takeoffQty, bool roundQuantities)
 		{
 			double retVal = 0.0;
 			switch (cat.QtyToJobCost)

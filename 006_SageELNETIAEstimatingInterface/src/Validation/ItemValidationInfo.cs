@@ -36,24 +36,11 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
         }
 
         /// <summary>
-        /// The quantity the category sends to job cost: its order quantity or the item's takeoff
-        /// quantity, as its QtyToJobCost says; 0 for none.
+        /// The quantity the category sends to job cost, unrounded (as the import reads it).
         /// </summary>
         public override double CategoryQuantity
         {
-            get
-            {
-                PEDataObj.IPEEstCategory category = Category;
-                switch (category.QtyToJobCost)
-                {
-                    case PEDataObj.eQTY_TO_JOBCOST.JC_ORDER_QTY:
-                        return category.OrderQuantity;
-                    case PEDataObj.eQTY_TO_JOBCOST.JC_TAKEOFF_QTY:
-                        return m_item.TakeoffQuantity;
-                    default:
-                        return 0.0;
-                }
-            }
+            get { return PEComWrapper._DetermineQty(Category, m_item.TakeoffQuantity, false); }
         }
 
         protected override string GetJobCostPhase()
