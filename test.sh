@@ -9,14 +9,18 @@ if ! { command -v mono && command -v xvfb-run && command -v xauth && ldconfig -p
 fi
 dotnet build Enterprise.sln -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
-# Settings, logs and the estimating engine's last database go to a folder of this run.
-export XDG_CONFIG_HOME=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# Settings, logs, the estimating engine's last database and Mono's registry (HKLM under
+# MONO_REGISTRY_PATH, HKCU under the home folder) go to a folder of this run.
+export XDG_CONFIG_HOME=$(mktemp -d)
+export MONO_REGISTRY_PATH=$XDG_CONFIG_HOME/registry HOME=$XDG_CONFIG_HOME
+runner="$packages/xunit.runner.console/2.9.3/tools/net48"
 results=$(mktemp -d)
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  timeout 900 xvfb-run -a mono "$runner" "$dll" -nologo -noshadow -xml "$results/$name.xml" || true
+  # Without app domains the runner's folder is the tests' base folder: the runner runs beside them.
+  cp -n "$runner"/xunit.* "$(dirname "$dll")"
+  timeout 900 xvfb-run -a mono "$(dirname "$dll")/xunit.console.exe" "$dll" -nologo -noshadow -appdomains denied -xml "$results/$name.xml" || true
   [ -s "$results/$name.xml" ] || echo "<assemblies><assembly passed=\"0\" failed=\"1\" errors=\"1\"/></assemblies>" > "$results/$name.xml"
 done
 python3 - "$results" <<'PY'
