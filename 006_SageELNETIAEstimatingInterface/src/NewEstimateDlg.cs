@@ -83,7 +83,7 @@ namespace Sage.ELNETIA.EstimatingInterface
             Directory.CreateDirectory(folder);
             using (PEComWrapper peCom = new PEComWrapper())
             {
-                peCom.EstimateName = path;
+                peCom.EstimateName = name.Length != 0 ? path : name;
                 peCom.DatabasePath = Paths.Estimating.GetUserDataPath(EstimatingDataRegistryKey.Estimating, UserDataPath.DataPath);
                 peCom.JcJobId = m_jobId ?? "";
                 peCom.ProjectName = m_projectName ?? "";

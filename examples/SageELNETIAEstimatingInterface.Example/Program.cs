@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using Interop.PEDataObj;
 using Mono.Data.Sqlite;
 using Sage.AOF;
 using Sage.Configuration;
@@ -58,23 +56,11 @@ namespace SageELNETIAEstimatingInterface.Example
             if (verb == "import")
             {
                 OpenCompany(args[3]);
-                using (var options = new ExportEstimateOptions(Path.GetFullPath(args[1]), args[2]))
-                {
-                    // ImportPEEstimate.StartImportProcess shows this dialog, but its wrapper makes the estimating
-                    // server through a licence check (CoGetClassObject/CreateInstanceLic) that stays in force; the
-                    // stand-in server is put where that check leaves the server it made.
-                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-                    object peCom = typeof(ExportEstimateOptions).GetField("m_peCom", flags).GetValue(options);
-                    peCom.GetType().GetField("m_pecomServer", flags).SetValue(peCom, new PECOMServerClass());
-                    if (options.ShowDialog() != DialogResult.OK)
-                    {
-                        Console.WriteLine("cancelled");
-                        return 0;
-                    }
-                    Console.WriteLine("import valid: " + options.ImportValid);
-                    Console.WriteLine(options.ItemsXml);
-                    return options.ImportValid ? 0 : 1;
-                }
+                string xml = "";
+                bool valid = new ImportPEEstimate().StartImportProcess(Path.GetFullPath(args[1]), args[2], ref xml);
+                Console.WriteLine("import valid: " + valid);
+                Console.WriteLine(xml);
+                return valid ? 0 : 1;
             }
             if (verb == "browse")
             {

@@ -1,6 +1,9 @@
 -- Sample rows for the example's company (after JobCost.sql): job 10-001 (typed 10001) for Sample.pee, its cost
--- codes 03-100 and 01-500, the standard cost codes the rest of the estimate takes, the standard categories 1..5.
+-- codes 03-100 and 01-500, the standard cost codes the rest of the estimate takes, the standard categories 1..5;
+-- the descriptions of the cost code (18) and category (12) markers of the import screens.
 INSERT INTO FORMATS VALUES (16, '##-###'), (18, '##-###'), (12, '##');
+INSERT INTO DESCRIPTIONS VALUES ('18I', 'Cost Code'), ('18L', 'cost code'), ('18LP', 'cost codes'), ('18LF', 'Cost Code'),
+  ('12I', 'Category'), ('12L', 'category'), ('12LP', 'categories'), ('12LF', 'Category');
 INSERT INTO JCM_MASTER_JC_COST_CONTROLS VALUES (1);
 INSERT INTO JCM_MASTER_JOB VALUES ('10-001', 'Sample Office', '1', '100 Main Street', '', 'Springfield', 'OR', '97477',
   12000, 'SF');

@@ -1,6 +1,7 @@
 // Stand-in for Sage.Business.ELNETIA.FormattingService of the maker's Sage.Business.ELNETIA library:
 // replaces [#X] and [<code><kind>] markers (e.g. [18I], [12LP]) by the descriptions the company set
-// for them (key: the marker without brackets and '#'); markers with none stay. Codes (16 job,
+// for them in table DESCRIPTIONS(MARKER, DESCRIPTION) of its database (key: the marker without
+// brackets and '#'); markers with none stay. Codes (16 job,
 // 18 cost code, 12 category) are formatted by masks kept in table FORMATS(CODE, MASK) of the
 // company database: '#' holds one character of the code, any other mask character is a separator.
 // Part 0 is the entire mask, part n its n-th run of '#'. A code without a mask is left as it is.
@@ -16,27 +17,35 @@ namespace Sage.Business.ELNETIA
 {
     public class FormattingService : IFormattingService
     {
-        public static readonly Dictionary<string, string> Descriptions = new Dictionary<string, string>();
-
         private Dictionary<short, string> m_masks;
+        private Dictionary<string, string> m_descriptions;
 
         public string ReplaceDescriptions(string text)
         {
             return Regex.Replace(text ?? string.Empty, @"\[#?(\w+)\]", m =>
             {
                 string description;
-                return Descriptions.TryGetValue(m.Groups[1].Value, out description) ? description : m.Value;
+                if (m_descriptions == null)
+                {
+                    Refresh();
+                }
+                return m_descriptions.TryGetValue(m.Groups[1].Value, out description) ? description : m.Value;
             });
         }
 
-        /// <summary>Reads the masks from the current company's database.</summary>
+        /// <summary>Reads the masks and the descriptions from the current company's database.</summary>
         public void Refresh()
         {
             m_masks = new Dictionary<short, string>();
+            m_descriptions = new Dictionary<string, string>();
             DataAccessor accessor = new DataAccessor(ELNETIASessionFactory.GetELNETIASession().CompanyDataFolderConnection);
             foreach (DataRow row in accessor.GetDataTable("SELECT CODE, MASK FROM FORMATS").Rows)
             {
                 m_masks[Convert.ToInt16(row["CODE"])] = row["MASK"].ToString();
+            }
+            foreach (DataRow row in accessor.GetDataTable("SELECT MARKER, DESCRIPTION FROM DESCRIPTIONS").Rows)
+            {
+                m_descriptions[row["MARKER"].ToString()] = row["DESCRIPTION"].ToString();
             }
         }
 

@@ -32,6 +32,8 @@ namespace SageELNETIAEstimatingInterface.Tests
                 initial = name.Text;
                 Button ok = Dialogs.Find<Button>(dialog).First(b => b.Text == "OK");
                 ok.PerformClick();
+                name.Text = " ";
+                ok.PerformClick();
                 name.Text = "New";
                 ok.PerformClick();
                 dialog.DialogResult = DialogResult.Cancel;
@@ -45,6 +47,8 @@ namespace SageELNETIAEstimatingInterface.Tests
             Assert.False(created);
             Assert.Equal("", create.EstimateName);
             Assert.False(File.Exists(Path.Combine(folder, "New.pee")));
+            // An empty name creates nothing, and no estimate beside the folder either.
+            Assert.False(File.Exists(folder + ".pee"));
         }
 
         [Fact]

@@ -23,6 +23,7 @@ INSERT INTO JCM_MASTER_STANDARD_COST_CODE (SPHASE, SPDESC, SPGPHAS, SPCTYPE, SPC
   ('03-200', 'Rebar', 0, 1, '5300', '5400', '5500', 'N', '', 'LS', 0, 0, 'N', NULL, NULL, NULL);
 INSERT INTO JCM_MASTER_STANDARD_CATEGORY VALUES ('L', 'Labor', 1, '6000', '6010', '6020', 'HR', 'N'),
   ('M', 'Material', 2, '6100', '6110', '6120', 'CY', 'N'), ('S', 'Subcontract', 3, '6200', '6210', '6220', 'LS', 'N');
+INSERT INTO DESCRIPTIONS VALUES ('18I', 'Cost Code'), ('18L', 'cost code'), ('18LP', 'cost codes'), ('18LF', 'Cost Code');
 ";
 
         [Fact]
@@ -83,9 +84,37 @@ INSERT INTO JCM_MASTER_COST_CODE (PJOB, PEXTRA, PHASE, PGPHASE, PUDESC, PSTATUS)
             Assert.Equal(4, shown.Count);
             Assert.StartsWith("Problems Found", shown[0]);
             Assert.StartsWith("Fix Extra", shown[1]);
+            Assert.StartsWith("Invalid Cost Code: ", shown[2]);
+            Assert.Contains("Pick a cost code", shown[2]);
+            Assert.DoesNotContain("[", shown[2]);
             Assert.Null(report);
             Assert.Equal("WH-N", ((XmlElement)Load(estimate).SelectSingleNode("/Estimate/Item")).GetAttribute("Location"));
             Assert.Equal(new[] { "J1|WH-N|1" }, Table(company, "SELECT XJOB, EXTRA, XSTATUS FROM JCM_MASTER_EXTRA"));
+        }
+
+        [Fact]
+        public void Fix_ReplaceEveryInstanceOfAWrongFormat_FixesLaterItemsWithoutAsking()
+        {
+            JobCost.OpenCompany(Rows + @"INSERT INTO JCM_MASTER_JC_COST_CONTROLS VALUES (1);
+INSERT INTO FORMATS VALUES (18, '##-###');
+INSERT INTO JCM_MASTER_COST_CODE (PJOB, PEXTRA, PHASE, PGPHASE, PSTATUS) VALUES ('J1', '', '031-00', 0, 1), ('J1', '', '03-100', 0, 1);
+INSERT INTO JCM_MASTER_CATEGORY (CJOB, CEXTRA, CPHASE, CAT, CUDESC, CSTATUS) VALUES ('J1', '', '03-100', 'L', 'HR', 1);");
+            string estimate = Estimate(Item("A", "", Cat("LABOR", "031-00", "L", "HR", "ORDER", 10, 100)),
+                Item("B", "", Cat("LABOR", "031-00", "L", "HR", "ORDER", 20, 200)));
+
+            List<string> shown, report;
+            Assert.True(Import(estimate, out shown, out report,
+                yes => yes.DialogResult = DialogResult.Yes,
+                fixCode =>
+                {
+                    Control<TextBox>(fixCode, "textBoxValid").Text = "03-100";
+                    Control<CheckBox>(fixCode, "checkBoxApplyAll").Checked = true;
+                    Control<Button>(fixCode, "btnOk").PerformClick();
+                }));
+            Assert.Equal(2, shown.Count);
+            Assert.Null(report);
+            Assert.Equal(new[] { "03-100", "03-100" }, Load(estimate).SelectNodes("//Category[@Type='CATEGORY_LABOR']/@JobCostPhase")
+                .Cast<XmlNode>().Select(a => a.Value));
         }
 
         [Fact]

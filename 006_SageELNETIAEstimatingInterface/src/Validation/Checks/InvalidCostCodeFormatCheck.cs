@@ -87,6 +87,12 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation.Checks
                 bool hasCostAmount = info.CategoryAmount != 0d || info.CategoryQuantity != 0d;
                 if( hasCostAmount )
                 {
+                    // if in map then replace pj value with map value
+                    if( ValidationMap.ContainsKey( info.JobCostPhase ) )
+                    {
+                        info.JobCostPhase = ValidationMap[info.JobCostPhase];
+                        return true;
+                    }
                     try
                     {
                         // The code is valid only if formatting leaves it unchanged, compared
