@@ -67,6 +67,11 @@ namespace SageEstUserAccountControl.Example
                     bool chosen = EstimatingFileDlgMgr.FileDlgMgr.BrowseOptionsDlg(EstimatingDataRegistryKey.PeWin, args.Length > 1 ? args[1] : "", out options);
                     Console.WriteLine(chosen ? "options folder: " + options : "cancelled");
                     return 0;
+                case "browsedata":
+                    string dataFolder = args.Length > 1 ? args[1] : "";
+                    bool picked = EstimatingFileDlgMgr.FileDlgMgr.BrowseDataFileRegistrationDlg(ref dataFolder);
+                    Console.WriteLine(picked ? "data file folder: " + dataFolder : "cancelled");
+                    return 0;
                 case "taskdlg" when args.Length > 1:
                     return TaskDialogVerb(args[1]);
                 case "checkpath" when args.Length > 1:
@@ -87,7 +92,7 @@ namespace SageEstUserAccountControl.Example
             Console.WriteLine("       settings <application> [<dataPath> <key> [value]|clear]");
             Console.WriteLine("       utility");
             Console.WriteLine("       startup <application> [embedded]");
-            Console.WriteLine("       open [folder] | browse [folder]");
+            Console.WriteLine("       open [folder] | browse [folder] | browsedata [folder]");
             Console.WriteLine("       taskdlg <filesystem|general|help|license|pervasive|shell|confighub>");
             Console.WriteLine("       checkpath <path>");
             Console.WriteLine("       launch <ostintegrator|estimating [file]|ssv>");

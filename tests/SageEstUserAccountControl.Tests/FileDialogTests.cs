@@ -71,6 +71,20 @@ namespace SageEstUserAccountControl.Tests
         }
 
         [Fact]
+        public void BrowseDataFileRegistration_GivesTheFolderOfTheChosenDatabaseFile()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "Db.pei"), "");
+            string selected = folder;
+            bool ok = false;
+
+            Dialogs.Handle(() => ok = EstimatingFileDlgMgr.FileDlgMgr.BrowseDataFileRegistrationDlg(ref selected), Choose("Db.pei", "Open"));
+
+            Assert.True(ok);
+            Assert.Equal(folder, selected.TrimEnd('/'));
+        }
+
+        [Fact]
         public void SaveNewEstimate_AddsTheExtension()
         {
             string folder = NewFolder();

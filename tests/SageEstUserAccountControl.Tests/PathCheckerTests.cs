@@ -24,16 +24,20 @@ namespace SageEstUserAccountControl.Tests
         public void CheckPath_WithNotify_TellsWhy_AndCreatesAMissingFolderOnYes()
         {
             string missing = Path.Combine(Path.GetTempPath(), "no such folder " + Guid.NewGuid().ToString("N"));
-            bool ok = false;
+            string tooLong = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), new string('a', 150), new string('b', 120))).FullName;
+            bool ok = false, longOk = true;
             var shown = Dialogs.Answer(() =>
             {
+                longOk = EstimatingPathChecker.CheckPath(tooLong, PathCheckOptions.NotificationOption);
                 EstimatingPathChecker.CheckPath("", PathCheckOptions.NotificationOption);
                 var options = PathCheckOptions.NotificationOption;
                 options.Options |= PathCheckFlags.CanCreateDirectory;
                 ok = EstimatingPathChecker.CheckPath(Path.Combine(missing, "x.pee"), options);
-            }, "Close", "Yes");
-            Assert.Equal(2, shown.Count);
-            Assert.StartsWith("Cannot Find Directory:", shown[1]);
+            }, "Close", "Close", "Yes");
+            Assert.Equal(3, shown.Count);
+            Assert.False(longOk);
+            Assert.StartsWith("Path Too Long:", shown[0]);
+            Assert.StartsWith("Cannot Find Directory:", shown[2]);
             Assert.True(ok);
             Assert.True(Directory.Exists(missing));
         }

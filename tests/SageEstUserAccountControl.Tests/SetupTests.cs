@@ -134,7 +134,7 @@ namespace SageEstUserAccountControl.Tests
                 call("fixupPeWinDatabases", found.Results);
                 DataSet ds = new DataSet();
                 ds.ReadXml(Path.Combine(moved, "GOLDPTH.pdd"), XmlReadMode.ReadSchema);
-                Assert.Equal(moved, (string)ds.Tables["H1"].Rows[0]["GOLDPTH"], ignoreCase: true);
+                Assert.Equal(moved, (string)ds.Tables["H1"].Rows[0]["GOLDPTH"]);
                 Assert.Contains("Column JCDIR value '' in database " + name + " is empty.", log.ToString());
 
                 // A file already copied in this run is not copied again.

@@ -28,10 +28,11 @@ namespace SageEstUserAccountControl.Tests
             Assert.Equal(7, shown.Count);
             Assert.Contains("/x/y", shown[0]);
             Assert.Contains("The address book selection has changed.", shown[1]);
-            Assert.Contains("/help/PeWin.chm", shown[2]);
+            Assert.StartsWith("Help Missing: The help file `/help/PeWin.chm` cannot be found.", shown[2]);
             // The expired licence's own text, not the generic one.
             Assert.StartsWith("License Expired:", shown[3]);
             Assert.Contains("Contact your reseller to renew the license.", shown[3]);
+            Assert.StartsWith("Database Settings: The Pervasive database settings are not correct.", shown[4]);
             Assert.Contains("Your favorites have been updated.", shown[5]);
             Assert.StartsWith("Configuration Hub:", shown[6]);
             Assert.All(shown, s => Assert.DoesNotContain(": |", s));

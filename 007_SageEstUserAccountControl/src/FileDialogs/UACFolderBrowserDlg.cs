@@ -171,7 +171,7 @@ namespace Sage.EstUserAccountControl.FileDialogs
 				var dlg = new System.Windows.Forms.OpenFileDialog();
 
 				dlg.Title = Title;
-				dlg.Filter = Filter;
+				dlg.Filter = Internal.FileDlgUtils.NormalizeFilter(Filter);
 				dlg.InitialDirectory = GetInitialFolder();
 				dlg.DefaultExt = m_defaultExt;
 				dlg.HelpRequest += new EventHandler(BrowseDialog_HelpRequest);

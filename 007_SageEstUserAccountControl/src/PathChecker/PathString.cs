@@ -132,9 +132,10 @@ namespace Sage.EstUserAccountControl.PathChecker
 			{
 				throw new InvalidOperationException(string.Format(Strings.NoDirectory, path));
 			}
-			// Called only for the exceptions they throw on malformed paths; the return values are
-			// discarded.
-			System.IO.Path.GetFullPath(path);
+			// Called for the exceptions they throw on malformed paths; a full path of MaxPath
+			// characters or more is too long (Mono does not throw for it).
+			if (System.IO.Path.GetFullPath(path).Length >= Sage.IO.PathUtils.MaxPath)
+				throw new PathTooLongException();
 			System.IO.Path.GetFileName(path);
 		}
 
@@ -684,16 +685,15 @@ namespace Sage.EstUserAccountControl.PathChecker
 				{
 					string filename = GetFileName(path);
 					// With maxChars 15 and a file name of 10 characters, five leading characters
-					// are kept. A file name longer than maxChars makes the length negative and
-					// Substring throws.
-					pathStart = path.Substring(0, maxChars - filename.Length);
+					// are kept; none when the file name is longer than maxChars.
+					pathStart = path.Substring(0, Math.Max(0, maxChars - filename.Length));
 					pathEnd = filename;
 				}
 				else 
 				{
-					// Keeps the last 20 characters as the tail; with the default maximum this
-					// length is negative and Substring throws.
-					pathStart = path.Substring(0, maxChars - m_maxCharsShortenedPath);
+					// Keeps the last 20 characters as the tail, and as much of the start as the
+					// maximum leaves (none with the default maximum).
+					pathStart = path.Substring(0, Math.Max(0, maxChars - m_maxCharsShortenedPath));
 					pathEnd = path.Substring(path.Length - m_maxCharsShortenedPath);
 				}
 

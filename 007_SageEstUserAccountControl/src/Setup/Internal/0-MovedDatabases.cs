@@ -102,7 +102,7 @@ namespace Sage.EstUserAccountControl.Setup.Internal
             // The first mapping recorded for an old path wins. Later moves of the same old path
             // are ignored.
             if (!m_movedDatabases.ContainsKey(oldPath.ToLower()))
-                m_movedDatabases[oldPath.ToLower()] = newPath.ToLower();
+                m_movedDatabases[oldPath.ToLower()] = newPath;
         }
 
         public string GetMovedDatabasePath(string oldPath)
