@@ -24,19 +24,6 @@ namespace Sage.Example
   credentials <spm|sse> <server> <company>    show the user credentials form
   selectcompany <spm|sse> <server>            show the company selection";
 
-        /// <summary>Reaches the credentials form the data access makes for itself.</summary>
-        class SpmAccess : SPM.SDataJobCostDataAccess
-        {
-            public SpmAccess(string s, string c) : base(s, c) { }
-            public Form CredentialsForm() { return GetNewUserCredentialsForm(this); }
-        }
-
-        class SseAccess : SSE.SDataJobCostDataAccess
-        {
-            public SseAccess(string s, string c) : base(s, c) { }
-            public Form CredentialsForm() { return GetNewUserCredentialsForm(this); }
-        }
-
         [STAThread]
         static int Main(string[] args)
         {
@@ -47,7 +34,7 @@ namespace Sage.Example
             }
             bool bSpm = args[1] == "spm";
             string strServer = args[2], strCompany = args.Length > 3 ? args[3] : "";
-            SDI.SDataJobCostDataAccess access = bSpm ? (SDI.SDataJobCostDataAccess)new SpmAccess(strServer, strCompany) : new SseAccess(strServer, strCompany);
+            SDI.SDataJobCostDataAccess access = bSpm ? (SDI.SDataJobCostDataAccess)new SPM.SDataJobCostDataAccess(strServer, strCompany) : new SSE.SDataJobCostDataAccess(strServer, strCompany);
             string strMessage;
             switch (args[0])
             {
@@ -74,8 +61,9 @@ namespace Sage.Example
                 case "setupcontrol":
                     return HostSetupControl(bSpm ? (SDI.SDataJobCostSetupControl)new SPM.SDataJobCostSetupControl() : new SSE.SDataJobCostSetupControl(), access);
                 case "credentials":
-                    using (Form form = bSpm ? ((SpmAccess)access).CredentialsForm() : ((SseAccess)access).CredentialsForm())
-                        Console.WriteLine("{0}\n{1}", form.ShowDialog(), access.GetSetupFields());
+                    SDI.SDataJobCostDataAccess shown = bSpm ? (SDI.SDataJobCostDataAccess)new SPM.SDataJobCostDataAccess(true, false, access)
+                        : new SSE.SDataJobCostDataAccess(true, false, access);
+                    Console.WriteLine(shown.GetSetupFields());
                     return 0;
                 case "selectcompany":
                     using (SDI.SelectCompanyForm form = bSpm ? (SDI.SelectCompanyForm)new SPM.SelectCompanyForm(access) : new SSE.SelectCompanyForm(access))

@@ -10,13 +10,6 @@ namespace Sage.Tests
 {
     public class ScreenTests
     {
-        /// <summary>Reaches the credentials form the data access makes for itself.</summary>
-        class CredentialsAccess : SSE.SDataJobCostDataAccess
-        {
-            public CredentialsAccess(string strServerName, string strCompanyName) : base(strServerName, strCompanyName) { }
-            public Form NewCredentialsForm() { return GetNewUserCredentialsForm(this); }
-        }
-
         static T Find<T>(Control parent, string strName) where T : Control
         {
             return (T)parent.Controls.Find(strName, true)[0];
@@ -65,18 +58,24 @@ namespace Sage.Tests
         }
 
         [Fact]
-        public void CredentialsForm_OK_SavesTheSetupFields()
+        public void CredentialsForm_ShownByTheDataAccess_OK_SavesTheSetupFields()
         {
             using (TestServer server = new TestServer())
+            using (Timer timer = new Timer { Interval = 100 })
             {
-                CredentialsAccess access = new CredentialsAccess(server.ServerName, "Acme");
-                using (Form form = access.NewCredentialsForm())
+                SSE.SDataJobCostDataAccess source = new SSE.SDataJobCostDataAccess(server.ServerName, "Acme");
+                timer.Tick += (s, e) =>
                 {
-                    form.Show();
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (form == null)
+                        return;
+                    timer.Stop();
                     Find<TextBox>(form, "m_ctlCompanyNameTextBox").Text = "Other";
                     Find<Button>(form, "m_ctlOKButton").PerformClick();
-                    Assert.Equal("Other", access.CompanyName);
-                }
+                };
+                timer.Start();
+                SSE.SDataJobCostDataAccess access = new SSE.SDataJobCostDataAccess(true, false, source);
+                Assert.Equal("Other", access.CompanyName);
             }
         }
     }

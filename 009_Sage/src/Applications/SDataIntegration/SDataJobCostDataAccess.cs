@@ -25,6 +25,13 @@ namespace Sage.Applications.SDataIntegration
 
             // Copy session settings
             SetSessionFields(iDataAccessInterface.GetSessionFields());
+
+            // The form saves what is accepted with OK into this data access.
+            if (bShowCredentialsForm)
+            {
+                using (UserCredentialsForm credentialsForm = GetNewUserCredentialsForm(this))
+                    credentialsForm.ShowDialog();
+            }
         }
 
         /// <summary>
