@@ -1,6 +1,7 @@
 // Stand-in for Sage.Business.ELNETIA.FileLocationServices of the maker's Sage.Business.ELNETIA
 // library: every data file of a company lies in its data folder; a file type is "named" (the user
 // names its files) when the catalogue says so.
+using System.IO;
 using Sage.Data.AOF;
 using Sage.MINOVIO.DataFileInformationAccessor;
 
@@ -15,9 +16,11 @@ namespace Sage.Business.ELNETIA
             m_connection = connection;
         }
 
+        /// <summary>The data folder, ending in a separator.</summary>
         public string GetDataFileLocation(string fileExtension)
         {
-            return m_connection.DataFolderPath;
+            string folder = m_connection.DataFolderPath;
+            return folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? folder : folder + Path.DirectorySeparatorChar;
         }
 
         public bool IsFileNamed(string fileExtension)

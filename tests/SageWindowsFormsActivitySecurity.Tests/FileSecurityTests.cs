@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Sage.AOF;
 using Sage.Business.AOF;
@@ -79,6 +80,13 @@ namespace SageWindowsFormsActivitySecurity.Tests
             roles.SaveRole();
             try
             {
+                // Find File refuses a file the scan listed.
+                bool notListed = true;
+                SetupExtensionTests.OnDialog<FileSecurityForm>(form => notListed = (bool)typeof(FileSecurityForm)
+                    .GetMethod("FileIsNotInGrid", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Path.Combine(folder, "a.job") }));
+                new FileSecurityForm().ShowDialog();
+                Assert.False(notListed);
+
                 SetRole("a.job", "Estimators");
                 Assert.Equal("SecurityID=Acme > a.job\njob a", File.ReadAllText(Path.Combine(folder, "a.job")));
                 ActivityServices activities = new ActivityServices { EntityService = Entities };

@@ -44,6 +44,18 @@ namespace SageWindowsFormsActivitySecurity.Tests
         }
 
         [Fact]
+        public void UpdateProgress_ReportedWhileTheFormLoads_ReachesTheBar()
+        {
+            using (SecurityUpdateProgressBar form = new SecurityUpdateProgressBar())
+            {
+                // The worker starts in Load and reports while the form's handle is still being made.
+                form.Load += (sender, e) => System.Threading.Thread.Sleep(1000);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.ShowDialog());
+                Assert.False(form.FailureOccurred);
+            }
+        }
+
+        [Fact]
         public void HubTasks_AreShownOnlyOnTheSqlServerMachine()
         {
             SetSqlServer(Environment.MachineName.ToLowerInvariant());

@@ -251,6 +251,14 @@ namespace SageWindowsFormsActivitySecurity.Tests
                 frame.Grid.Rows[0].Selected = true;
                 frame.PerformAction(new DisableTaskAction());
                 Assert.Equal(2, loads);
+
+                // The frame's tool strip carries the auto-refresh button; each click switches it.
+                ToolStripItem autoRefresh = frame.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single();
+                Assert.Equal("Auto Refresh: Off", autoRefresh.Text);
+                autoRefresh.PerformClick();
+                Assert.Equal("Auto Refresh: On", autoRefresh.Text);
+                autoRefresh.PerformClick();
+                Assert.Equal("Auto Refresh: Off", autoRefresh.Text);
             }
             activities.GetActivityByName("PJ > Move Jobs");
             Assert.True(activities.CachedActivity.Disabled);

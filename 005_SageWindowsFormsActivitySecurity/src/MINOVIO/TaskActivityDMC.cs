@@ -162,6 +162,10 @@ namespace Sage.Windows.Forms.ActivitySecurity.MINOVIO
 
 		private void dataMaintenanceControlFrame_SetCustomToolStripItems(object sender, DataMaintenanceControl.ToolStripInitializationInformationEventArgs e)
 		{
+			// Auto refresh starts off; the button switches it on and off.
+			_autoRefreshButton = new System.Windows.Forms.ToolStripButton(AutoRefreshButtonHelper.AutoRefreshOffText);
+			_autoRefreshButton.Click += new EventHandler(button_Click);
+			e.ToolStrip.Items.Add(_autoRefreshButton);
 		}
 
         private void button_Click(object sender, EventArgs e)

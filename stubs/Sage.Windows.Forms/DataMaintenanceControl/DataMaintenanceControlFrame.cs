@@ -1,8 +1,8 @@
 // Stand-in for Sage.Windows.Forms.DataMaintenanceControl.DataMaintenanceControlFrame of the maker's
 // Sage.Windows.Forms library: a data-maintenance screen. Set up, it asks its owner for the task's
-// working set and the grid's selection mode and agents; the shell gives it its data (DataLoader,
-// from the screen's metadata) and its actions; refreshing reloads the grid. An action runs on the
-// selected rows and reloads when it asks.
+// working set, the grid's selection mode and agents, and the owner's items of its tool strip; the
+// shell gives it its data (DataLoader, from the screen's metadata) and its actions; refreshing
+// reloads the grid. An action runs on the selected rows and reloads when it asks.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,10 +23,12 @@ namespace Sage.Windows.Forms.DataMaintenanceControl
         }
 
         private readonly DataGridView m_grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+        private readonly ToolStrip m_toolStrip = new ToolStrip { Dock = DockStyle.Top };
 
         public DataMaintenanceControlFrame()
         {
             Controls.Add(m_grid);
+            Controls.Add(m_toolStrip);
         }
 
         public event EventHandler<DMCInitializationEventArgs> RequiredInformationToInitializeDMC;
@@ -56,7 +58,7 @@ namespace Sage.Windows.Forms.DataMaintenanceControl
             AgentInfo = new SelectionGridAgentInfoEventArgs();
             RequestInformationForAgents?.Invoke(this, AgentInfo);
             m_grid.MultiSelect = AgentInfo.RowSelectionMode == RowSelectionModes.MultipleSelect;
-            SetCustomToolStripItems?.Invoke(this, new ToolStripInitializationInformationEventArgs());
+            SetCustomToolStripItems?.Invoke(this, new ToolStripInitializationInformationEventArgs { ToolStrip = m_toolStrip });
         }
 
         public void RefreshBrowserData()

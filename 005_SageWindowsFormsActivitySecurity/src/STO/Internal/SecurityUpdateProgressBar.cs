@@ -438,9 +438,11 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal
             if( this.progressBar.InvokeRequired )
             {
                 // Re-enters this same handler on the UI thread. Invoke blocks the worker until the
-                // increment is done.
+                // increment is done. It is the progress bar's Invoke, whose thread was tested: the
+                // form's handle (and thread) may not be set yet while Load runs, and then the
+                // form's Invoke would call this handler again on the worker, without end.
                 UpdateControlDelegate updateLabelDelegate = new UpdateControlDelegate( OnProgressUpdate );
-                Invoke( updateLabelDelegate, new object[] { sender, e } );
+                this.progressBar.Invoke( updateLabelDelegate, new object[] { sender, e } );
                 return;
             }
             // One unit per reported step, matching the Maximum set in Load.
@@ -462,7 +464,7 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal
                 // Same marshalling as OnProgressUpdate, so the flag is written only on the UI
                 // thread.
                 UpdateControlDelegate updateLabelDelegate = new UpdateControlDelegate(OnFailureOccurred);
-                Invoke(updateLabelDelegate, new object[] { sender, e });
+                this.progressBar.Invoke(updateLabelDelegate, new object[] { sender, e });
                 return;
             }
             // Only ever set to true, never reset during the run.
