@@ -45,14 +45,14 @@ namespace Sage.Install.SparrowSDK.CoreObjects
         }
 
         /// <summary>
-        /// Writes the whole manifest, replacing the file.
+        /// Writes the whole manifest, replacing the file once it has serialized; a manifest that
+        /// cannot be serialized leaves the file as it was.
         /// </summary>
         public void WriteXML(string fileName)
         {
-            using (FileStream stream = File.Create(fileName))
-            {
-                new XmlSerializer(typeof(Patch)).Serialize(stream, this);
-            }
+            MemoryStream buffer = new MemoryStream();
+            new XmlSerializer(typeof(Patch)).Serialize(buffer, this);
+            File.WriteAllBytes(fileName, buffer.ToArray());
         }
     }
 }

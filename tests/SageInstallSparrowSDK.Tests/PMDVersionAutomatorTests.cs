@@ -34,15 +34,22 @@ namespace SageInstallSparrowSDK.Tests
             product.Files.Add(Entry("readme.txt", "1.0", "9.0"));
             product.Files.Add(Entry("Other.dll", "1.0", "9.0"));
             patch.Products.Add(product);
-            string manifest = Path.Combine(update, "PatchManifest.xml");
+            // A manifest of another name, outside the update folder.
+            string manifest = Path.Combine(root, "Release.pmd");
             patch.WriteXML(manifest);
 
             var automator = new PMDVersionAutomator(VERSIONING_ACTION.SET_MAX_BY_SOURCE_UPDATE,
-                VERSIONING_METHOD.SET_MAX_EQUALS_MINUS_ONE, "", "", update, "");
+                VERSIONING_METHOD.SET_MAX_EQUALS_MINUS_ONE, manifest, "", update, "");
             Assert.True(automator.Execute());
 
             var max = Patch.LoadXML(manifest).Products[0].Files.Select(f => f.MaxVersion).ToArray();
             Assert.Equal(new[] { "2.3.4.4", "9.0", "1.0", "9.0", "9.0" }, max);
+
+            // An entry without a source type reads, but cannot be written: the manifest stays as it was.
+            string written = File.ReadAllText(manifest).Replace("<SourceType>LOCAL</SourceType>", "");
+            File.WriteAllText(manifest, written);
+            Assert.ThrowsAny<System.InvalidOperationException>(() => automator.Execute());
+            Assert.Equal(written, File.ReadAllText(manifest));
             Directory.Delete(root, true);
         }
     }

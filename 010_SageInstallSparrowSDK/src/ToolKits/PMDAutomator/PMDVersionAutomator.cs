@@ -117,10 +117,8 @@ namespace Sage.Install.SparrowSDK.ToolKits.PMDAutomator
             if (SourceUpdateFolder != "")
             {
                 ArrayList Files = GetFileVersionsFromFolder(SourceUpdateFolder);
-                // The manifest is reloaded as PatchManifest.xml from the folder of SourcePMD, so a
-                // SourcePMD with another file name is read from a different file than the one
-                // written below.
-                Patch PatchManifest = RetrievePatchFromPath(System.IO.Path.GetDirectoryName(SourcePMD));
+                // The manifest is reloaded from SourcePMD, the file written below.
+                Patch PatchManifest = RetrievePatchFromPMD(SourcePMD);
                 Version CurVersion;
                 foreach (Product product in PatchManifest .Products )
                 {
