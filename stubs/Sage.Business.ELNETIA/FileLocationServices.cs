@@ -1,8 +1,8 @@
 // Stand-in for Sage.Business.ELNETIA.FileLocationServices of the maker's Sage.Business.ELNETIA
 // library: every data file of a company lies in its data folder; a file type is "named" (the user
 // names its files) when the catalogue says so.
-using System.IO;
 using Sage.Data.AOF;
+using Sage.IO;
 using Sage.MINOVIO.DataFileInformationAccessor;
 
 namespace Sage.Business.ELNETIA
@@ -20,7 +20,8 @@ namespace Sage.Business.ELNETIA
         public string GetDataFileLocation(string fileExtension)
         {
             string folder = m_connection.DataFolderPath;
-            return folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? folder : folder + Path.DirectorySeparatorChar;
+            PathUtils.AddTrailingSeparator(ref folder);
+            return folder;
         }
 
         public bool IsFileNamed(string fileExtension)

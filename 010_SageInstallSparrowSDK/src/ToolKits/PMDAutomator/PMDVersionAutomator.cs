@@ -254,27 +254,6 @@ namespace Sage.Install.SparrowSDK.ToolKits.PMDAutomator
         }
 
 
-        /// <summary>
-        /// Returns null if the folder or its PatchManifest.xml is missing or cannot be loaded; a
-        /// failure is never raised to the caller.
-        /// </summary>
-        private Patch RetrievePatchFromPath(String PathToPMD)
-        {
-            Patch patch = null;
-            try 
-	        {	        
-                if (Directory.Exists (PathToPMD))
-                {
-                    String fqn = Path.Combine(PathToPMD, "PatchManifest.xml");
-                    patch = RetrievePatchFromPMD(fqn);
-                }
-	        }
-	        catch 
-	        {
-                patch = null;
-	        }
-            return patch;
-        }
         private Patch RetrievePatchFromPMD(String FullyQualifiedPMDFilename)
         {
             Patch patch = null;
