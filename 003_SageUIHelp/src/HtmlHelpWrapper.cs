@@ -19,6 +19,8 @@ namespace Sage.UI.Help
 		private static extern int HtmlHelp(IntPtr hwndCaller, [MarshalAs(UnmanagedType.LPTStr)]string pszFile, int uCommand, HH_FTS_QUERY dwData);
 		[DllImport("hhctrl.ocx", CharSet=CharSet.Auto)]
 		private static extern int HtmlHelp(IntPtr hwndCaller, [MarshalAs(UnmanagedType.LPTStr)]string pszFile, int uCommand, ref long dwData);
+		[DllImport("hhctrl.ocx", CharSet=CharSet.Auto)]
+		private static extern int HtmlHelp(IntPtr hwndCaller, [MarshalAs(UnmanagedType.LPTStr)]string pszFile, int uCommand, IntPtr dwData);
 
 		//Close all open html help windows
 		public static void CloseAllOpenHtmlHelpFiles(IntPtr owningWindowHandle)
@@ -37,7 +39,7 @@ namespace Sage.UI.Help
 
 		public static void Uninitialize()
 		{
-			HtmlHelp(IntPtr.Zero, null, HH_UNINITIALIZE, ref Cookie);
+			HtmlHelp(IntPtr.Zero, null, HH_UNINITIALIZE, new IntPtr(Cookie));
 		}
 		#endregion
 
