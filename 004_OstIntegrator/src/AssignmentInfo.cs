@@ -508,7 +508,7 @@ namespace OstIntegrator
           }
 
           //calculate total value
-          total = quantity * factor;
+          total = mapping.InvertFactor ? quantity / factor : quantity * factor;
 
           //convert to three decimal places at most
           total = Math.Round(total, 3);

@@ -278,6 +278,9 @@ namespace OstIntegrator.Tests
                 Assign(Wall(form), "09 200", "Wall length", "Quantity 1 - Length", "", "", "Wall height", "", "", "9");
                 Assign(Wall(form), "A100", "Assembly quantity", "Quantity 1 - Length", "0.5", "", "Insulated?", "", "", "1");
                 Assign(Node(form, "SAMPLETAKEOFF", "Office Building", "Area", "2 - Slab on Grade"), "03 100", "Takeoff quantity", "Quantity 2 - Volume", "1.05", "");
+                // An inverted factor, as a project file stores it, divides the quantity.
+                Assign(Node(form, "SAMPLETAKEOFF", "Office Building", "Area", "2 - Slab on Grade"), "A100", "Assembly quantity", "Quantity 2 - Volume", "0.5", "")
+                    .Mappings["Assembly quantity"].InvertFactor = true;
                 Select(form, Node(form, "SAMPLETAKEOFF", "Office Building"));
                 var log = new List<string>();
                 Assert.Equal(new[] { "Create Estimate", "Generating Estimate - Office.pee" }, Dialogs.Answer(() => Click(form, "CreateEstimateToolStripButton"), NewEstimate(folder, "Office"), Generated(log)));
@@ -288,6 +291,7 @@ namespace OstIntegrator.Tests
                     "Item 09-200 4419 Gypsum board" + wall + "Quantity=1,Wall length=245.5,Wall height=9,Both sides?=1",
                     "Assembly A100 Interior partition" + wall + "Assembly quantity=122.75,Quantity=1,Wall height=9,Insulated?=1",
                     "Item 03-100 15.556 Concrete slab {A0000000-0000-0000-0000-000000000012} " + OfficeGuid + " Takeoff quantity=15.556",
+                    "Assembly A100 Interior partition {A0000000-0000-0000-0000-000000000012} " + OfficeGuid + " Assembly quantity=29.63,Quantity=1,Wall height=9,Insulated?=0",
                 }.OrderBy(l => l), Lines(Path.Combine(folder, "Office.pee")).OrderBy(l => l));
             }
         }
