@@ -393,7 +393,7 @@ namespace OstIntegrator
             Projects.Clear();
         }
         /// <summary>
-        /// Returns the last project when nothing matches, and null only when there are no projects.
+        /// Returns null when no project has that name.
         /// </summary>
         public ProjectInfo FindProject(string projectName)
         {
@@ -403,10 +403,10 @@ namespace OstIntegrator
                 project = kvp.Value;
                 if (project.Name == projectName)
                 {
-                    break;
+                    return project;
                 }
             }
-            return project;
+            return null;
         }
         public override void XmlStore(XmlElement element)
         {
