@@ -2319,7 +2319,9 @@ namespace OstIntegrator
             {
                 // The cast gives null for a non-assignment tag, and then no row is touched. The
                 // catch handles the case where no node is selected.
-                assignmentInfo = ConditionTreeView.SelectedNode.Tag as AssignmentInfo;
+                assignmentInfo = (m_bMappingChanged && m_MappingAssignmentChanged != null)
+                                     ? m_MappingAssignmentChanged
+                                     : ConditionTreeView.SelectedNode.Tag as AssignmentInfo;
             }
             catch (Exception ex)
             {

@@ -264,6 +264,13 @@ namespace OstIntegrator.Tests
                 Assert.Equal(new object[] { "Quantity 2 - Surface area (both sides)", "2", false, "" },
                     new object[] { height.PropertyName, height.ConversionFactor, height.InvertFactor, height.Quantity });
                 Assert.False(Dialogs.Find<Button>(form, "SaveMappingButton").Enabled);
+
+                // Leaving edited rows with "No" leaves the mapping of the assignment selected next as it is.
+                AssignmentInfo slab = Assign(Node(form, "SAMPLETAKEOFF", "Office Building", "Area", "2 - Slab on Grade"), "A100", "Assembly quantity", "Quantity 2 - Volume", "", "");
+                Select(form, Assign(wall, "A100").Node);
+                Cell(form, "Quantity", "VariableValue").Value = "3";
+                Assert.StartsWith("Save Changes?", Dialogs.Answer(() => wall.TreeView.SelectedNode = slab.Node, Dialogs.Click(DialogResult.No)).Single());
+                Assert.Equal("Quantity 2 - Volume", slab.Mappings["Assembly quantity"].PropertyName);
             }
         }
 
