@@ -161,9 +161,10 @@ namespace OstIntegrator.OstDatabaseAccess
                     conn = new SqlConnection(BuildLoginConnectionString(server, database, login, password));
                     conn.Open();
                 }
-                catch
+                catch (Exception exc)
                 {
-                    conn = null;
+                    Tools.DatabaseAccessErrorMessage(path, exc.Message);
+                    return null;
                 }
             }
             else
