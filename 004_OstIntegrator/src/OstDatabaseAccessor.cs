@@ -46,6 +46,7 @@ namespace OstIntegrator
                 }
                 catch (System.Exception)
                 {
+                    m_OleDbConnection = null;
                 }
             }
             else
