@@ -17,8 +17,9 @@ namespace SageWindowsFormsActivitySecurity.Tests
 {
     public class FileSecurityTests : SecurityStoreTest
     {
-        /// <summary>Opens File Security Setup as a host in company Acme would, sets the role of the file given and presses OK.</summary>
-        private static void SetRole(string file, string role)
+        /// <summary>Opens File Security Setup as a host in company Acme would, sets the role of the file given, then
+        /// selects the company at companyIndex when one is given, and presses OK.</summary>
+        private static void SetRole(string file, string role, int companyIndex = -1)
         {
             SetupExtensionTests.OnDialog<FileSecurityForm>(form =>
             {
@@ -26,6 +27,8 @@ namespace SageWindowsFormsActivitySecurity.Tests
                 DataView rows = (DataView)grid.DataSource;
                 Assert.Equal(new[] { "a.job", "b.job" }, rows.Cast<DataRowView>().Select(r => (string)r["FileName"]).OrderBy(n => n).ToArray());
                 rows.Cast<DataRowView>().Single(r => (string)r["FileName"] == file)[RoleClass.RoleIdentifierName] = role;
+                if (companyIndex >= 0)
+                    form.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<ToolStrip>()).SelectMany(t => t.Items.OfType<ToolStripComboBox>()).Single().ComboBox.SelectedIndex = companyIndex;
                 form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
             });
             new FileSecurityForm().ShowDialog();
@@ -98,6 +101,17 @@ namespace SageWindowsFormsActivitySecurity.Tests
                 Assert.Equal("SecurityID=\njob a", File.ReadAllText(Path.Combine(folder, "a.job")));
                 activities.GetActivityByName("Acme > a.job");
                 Assert.Null(activities.CachedActivity);
+
+                // A role set before switching to another company is saved under its own company.
+                companies.Rows.Add("2", "Beta", "", Directory.CreateDirectory(Path.Combine(folder, "beta")).FullName);
+                companies.WriteXml(CompanyManagementService.CompaniesFile);
+                SetRole("b.job", "Estimators", 1);
+                Assert.Equal("SecurityID=Acme > b.job\njob b", File.ReadAllText(Path.Combine(folder, "b.job")));
+
+                // A session company that is not in the list opens the first company.
+                new WorkingSet().AddValue(Constants.Session, new ELNETIASession { Company = "Gone", CompanyDataFolder = folder }, WorkingSetScope.Global);
+                SetRole("b.job", "None");
+                Assert.Equal("SecurityID=\njob b", File.ReadAllText(Path.Combine(folder, "b.job")));
             }
             finally
             {

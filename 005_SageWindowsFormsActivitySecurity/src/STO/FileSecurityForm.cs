@@ -111,7 +111,7 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
 			// The key values must be in the same order as the Sort columns: name, then data
 			// folder.
 			var index = sortedView.Find(new[] {crsession.Company, crsession.CompanyDataFolder});
-			companyToolStripComboBox.ComboBox.SelectedIndex = index;
+			companyToolStripComboBox.ComboBox.SelectedIndex = Math.Max(index, 0);
 
 			PopulateDataSource();
 			EnableFindFileButton();
@@ -241,6 +241,26 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
 				crsession.UserName, crsession.Password, true);
 		}
 
+		private DataFolder GetDataFolder(DataRow company)
+		{
+			var crsession = SessionHelper.RetrieveSession() as ELNETIASession;
+			return new DataFolder(company[COMPANY_DATA_FOLDER].ToString(), CursorMode.Locked,
+				crsession.UserName, crsession.Password, true);
+		}
+
+		private DataRow GetCompanyRow(string companyId)
+		{
+			var companies = companyToolStripComboBox.ComboBox.DataSource as DataTable;
+			foreach (DataRow company in companies.Rows)
+			{
+				if (company["CompanyId"].ToString() == companyId)
+				{
+					return company;
+				}
+			}
+			return null;
+		}
+
 		private IConnectionInfo GetConnectionInfo()
 		{
 			var session = SessionHelper.RetrieveSession();
@@ -350,11 +370,13 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
 			// dialog result is set to OK by default, so only worry about cancelling it.
 			bool canceled = false;
 
-			var dataFolder = GetDataFolder();
-
-			var xioFile = new XioDataFile(dataFolder);
-			foreach (DataTable table in _securableFiles.Values)
+			foreach (KeyValuePair<string, DataTable> entry in _securableFiles)
 			{
+				DataTable table = entry.Value;
+				DataRow company = GetCompanyRow(entry.Key);
+				var dataFolder = GetDataFolder(company);
+
+				var xioFile = new XioDataFile(dataFolder);
 				foreach (DataRow row in table.Rows)
 				{
 					if (row.RowState == DataRowState.Modified)
@@ -385,7 +407,7 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
 								// The old name is passed in so the activity can be replaced. The
 								// returned name becomes the file's security ID.
 								string newActivityName = _upgradeHelper.CreateActivity(oldactivityname,
-									file, companyToolStripComboBox.Text, role_name, false);
+									file, company[DISPLAY_NAME_COL].ToString(), role_name, false);
 								xioFile.ChangeSecurityID(newActivityName);
 							}
 						}
