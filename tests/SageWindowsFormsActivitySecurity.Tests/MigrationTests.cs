@@ -1,9 +1,12 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using Sage.ActivitySecurity.Migration.MINOVIO;
 using Sage.Business.Security;
 using Sage.Constants;
 using Sage.Windows.Forms.ActivitySecurity.STO;
+using Sage.Windows.Forms.ActivitySecurity.STO.Internal;
 using Xunit;
 
 namespace SageWindowsFormsActivitySecurity.Tests
@@ -57,6 +60,30 @@ namespace SageWindowsFormsActivitySecurity.Tests
         public void MigrationTask_StaysInProgressWhenTheFileCannotBeMigrated()
         {
             Assert.Equal(HubTaskState.InProgress, Migrate(Legacy.Replace("PermissionLevel='3'", "PermissionLevel='x'")));
+        }
+
+        [Fact]
+        public void MigrationTask_ReportsAFileThatCannotBeReadAndCloses()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(SecFileConverter.SecurityFilePath));
+            File.WriteAllText(SecFileConverter.SecurityFilePath, Legacy);
+            // The error report is answered; the progress dialog must close by itself (it is closed after 5 s, failing the test).
+            int ticks = 0;
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!(open is UpgradeSecurityProgressBar) || ++ticks > 50)
+                        open.Close();
+                }
+            };
+            answer.Start();
+            using (File.Open(SecFileConverter.SecurityFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Equal(HubTaskState.InProgress, HubTaskTests.Run(new SecurityUpgradeConfigurationHubTask()));
+            }
+            answer.Stop();
         }
 
         [Theory]

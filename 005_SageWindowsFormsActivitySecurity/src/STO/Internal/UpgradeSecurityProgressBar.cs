@@ -79,6 +79,9 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO.Internal
                         exception.GetType().ToString(), exception.Message);
                     throw;
                 }
+
+                _failureOccurred = true;
+                DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
 
