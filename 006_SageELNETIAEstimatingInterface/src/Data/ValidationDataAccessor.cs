@@ -319,7 +319,7 @@ namespace Sage.ELNETIA.EstimatingInterface.Data
             ValidationDS.JCM_MASTER_STANDARD_CATEGORYRow foundStdCatRow = FindStdCategory(jcCategory);
             // Unlike FindCategoryUnitDescription, a missing row here gives null rather than an
             // empty string. Callers that compare the result directly must allow for both.
-            return (foundStdCatRow != null ? foundStdCatRow.SCDESC : null);
+            return (foundStdCatRow != null ? foundStdCatRow.SCUDESC : null);
         }
 
         /// <summary>
