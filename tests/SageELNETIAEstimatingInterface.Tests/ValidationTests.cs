@@ -105,13 +105,19 @@ INSERT INTO JCM_MASTER_CATEGORY (CJOB, CEXTRA, CPHASE, CAT, CUDESC, CSTATUS) VAL
             List<string> shown, report;
             Assert.True(Import(estimate, out shown, out report,
                 yes => yes.DialogResult = DialogResult.Yes,
+                // A code of the wrong format is asked for again; the code first shown is the one replaced everywhere.
+                fixCode =>
+                {
+                    Control<TextBox>(fixCode, "textBoxValid").Text = "0310-0";
+                    Control<Button>(fixCode, "btnOk").PerformClick();
+                },
                 fixCode =>
                 {
                     Control<TextBox>(fixCode, "textBoxValid").Text = "03-100";
                     Control<CheckBox>(fixCode, "checkBoxApplyAll").Checked = true;
                     Control<Button>(fixCode, "btnOk").PerformClick();
                 }));
-            Assert.Equal(2, shown.Count);
+            Assert.Equal(3, shown.Count);
             Assert.Null(report);
             Assert.Equal(new[] { "03-100", "03-100" }, Load(estimate).SelectNodes("//Category[@Type='CATEGORY_LABOR']/@JobCostPhase")
                 .Cast<XmlNode>().Select(a => a.Value));

@@ -141,10 +141,11 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation.Checks
                 string oldPhase;
                 FixCostCodeCategory costCodeCategory;
                 bool cancelled = false;
+                string originalPhase = info.JobCostPhase;
                 do
                 {
                     // This is re-read on each pass, so after a rejected entry it holds that entry,
-                    // not the code first shown. That value becomes the map key below.
+                    // not the code first shown. The code first shown becomes the map key below.
                     oldPhase = info.JobCostPhase;
                     
                     costCodeCategory = new FixCostCodeCategory( DialogType.CostCode, 
@@ -172,7 +173,7 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation.Checks
                     {
                         // Only with apply-all checked is the replacement recorded for later
                         // instances of the same code.
-                        ValidationMap.Add( oldPhase, costCodeCategory.NewValue );
+                        ValidationMap.Add( originalPhase, costCodeCategory.NewValue );
                     }                
                     return true;
                 }
