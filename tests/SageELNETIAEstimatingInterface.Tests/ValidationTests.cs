@@ -135,7 +135,8 @@ INSERT INTO JCM_MASTER_CATEGORY (CJOB, CEXTRA, CPHASE, CAT, CUDESC, CSTATUS) VAL
                 Item("B", "", Cat("LABOR", "99-999", "", "", "NO", 0, 100), Cat("MATERIAL", "031-00", "", "", "NO", 0, 100),
                     Cat("SUBCONTRACT", "03-100", "Z", "", "NO", 0, 100), Cat("EQUIPMENT", "03-100", "E", "DAY", "ORDER", 3, 300),
                     Cat("OTHER", "03-200", "", "", "NO", 0, 50)),
-                Item("C", "", Cat("LABOR", "03-100", "E", "", "TAKEOFF", 0, 10)));
+                // Braces in an item code are logged as they are.
+                Item("{C}", "", Cat("LABOR", "03-100", "E", "", "TAKEOFF", 0, 10)));
 
             List<string> shown, report;
             Assert.False(Import(estimate, out shown, out report, no => no.DialogResult = DialogResult.No));
@@ -147,7 +148,7 @@ INSERT INTO JCM_MASTER_CATEGORY (CJOB, CEXTRA, CPHASE, CAT, CUDESC, CSTATUS) VAL
                 "03 B|031-00 [N/A]|The cost code 031-00 does not match the job cost format.",
                 "03 B|03-100 [Z]|The category Z does not exist for cost code 03-100.",
                 "03 B|03-100 [E]|The unit DAY does not match the job cost unit HR.",
-                "03 C|03-100 [E]|The unit CY does not match the job cost unit HR.",
+                "03 {C}|03-100 [E]|The unit CY does not match the job cost unit HR.",
             }, report);
             // 03-200, copied from the standard cost codes while validating, is not written either.
             Assert.Equal(new[] { "2|1|0" }, Table(company, "SELECT (SELECT COUNT(*) FROM JCM_MASTER_COST_CODE), " +

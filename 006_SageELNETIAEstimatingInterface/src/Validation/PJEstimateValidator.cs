@@ -111,7 +111,7 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
 
                 if (check.Validate(info) == false)
                 {
-                    m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Item step '{0}' failed " + itemInfo, check.Name));
+                    m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Item step '{0}' failed {1}", check.Name, itemInfo));
                     result = false;
                 }
             }
@@ -149,7 +149,7 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
 
                 if (check.Validate(info) == false)
                 {
-                    m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon step '{0}' failed " + itemInfo, check.Name));
+                    m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon step '{0}' failed {1}", check.Name, itemInfo));
                     result = false;
                 }
             }
@@ -158,11 +158,11 @@ namespace Sage.ELNETIA.EstimatingInterface.Validation
             didChange = info.DidChange;
             if (result)
             {
-                m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon method successful and DidChange='{0}'." + itemInfo, didChange));
+                m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon method successful and DidChange='{0}'.{1}", didChange, itemInfo));
             }
             else
             {
-                m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon method failed and DidChange='{0}'." + itemInfo, didChange));
+                m_validationAuditLog.AddAuditEntry(String.Format(CultureInfo.CurrentCulture, "Validate() Addon method failed and DidChange='{0}'.{1}", didChange, itemInfo));
             }
 
             return result;
