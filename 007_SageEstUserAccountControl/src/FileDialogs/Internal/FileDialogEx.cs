@@ -26,9 +26,9 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
             // dialog checks it to pick the structure version.
             ofn.lStructSize = Marshal.SizeOf(ofn);
             
-            // Win32 expects pairs separated by NUL and ended by a double NUL. For example,
-            // ".xls|Excel" becomes ".xls\0Excel\0", and the marshaller adds the final terminator.
-            ofn.lpstrFilter = m_Filter.Replace('|', '\0') + '\0';
+            // Win32 expects description/pattern pairs separated by NUL and ended by a double NUL. For example,
+            // ".xls|Excel" becomes "Excel\0*.xls\0", and the marshaller adds the final terminator.
+            ofn.lpstrFilter = BuildWin32Filter(m_Filter) + '\0';
             // The 512 spaces give the dialog buffer room to write a longer chosen path back.
             // nMaxFile must equal this padded length.
             ofn.lpstrFile = m_FileName + new string(' ', 512);
@@ -86,6 +86,17 @@ namespace Sage.EstUserAccountControl.FileDialogs.Internal
             return DialogBoxResult.OK;
         }
 
+
+        private static string BuildWin32Filter(string filter)
+        {
+            string[] parts = filter.Split('|');
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int i = 0; i + 1 < parts.Length; i += 2)
+            {
+                sb.Append(parts[i + 1]).Append('\0').Append('*').Append(parts[i]).Append('\0');
+            }
+            return sb.ToString();
+        }
 
         /// <summary>
         /// Filters as File Extensions ".*" (asterisk denotes All Files) 
