@@ -77,7 +77,7 @@ namespace Sage.EstUserAccountControl.Settings.ComCallableWrappers
 				if( context.Instance is ButtonBar ) { return ButtonBar.Parse(value as string); }
 				if( context.Instance is FilterLayout ) { return FilterLayout.Parse(value as string); }
 				if( context.Instance is Window ) { return Window.Parse(value as string); }
-				if( context.Instance is Grid ) { return Window.Parse(value as string); }
+				if( context.Instance is Grid ) { return Grid.Parse(value as string); }
 				if( context.Instance is Text ) { return Text.Parse(value as string); }
 				if( context.Instance is ColorSettings ) { return ColorSettings.Parse(value as string); }
 				if( context.Instance is FontSettings ) { return FontSettings.Parse(value as string); }
