@@ -177,9 +177,10 @@ namespace Sage.EstUserAccountControl.Settings
                 }
             }
             string attributes;
-            // A new DSN is added only when no DBQ was found at the start. The path is inserted
-            // into the DBQ slot of the template.
-            if (string.IsNullOrEmpty(dbqValue))  
+            // A new DSN is added when no DBQ was found at the start, or when the old DSN was
+            // removed above. The path is inserted into the DBQ slot of the template.
+            if (string.IsNullOrEmpty(dbqValue) ||
+				string.Compare(dbqValue, m_reportMgrAppDataFolder, true, CultureInfo.CurrentCulture) != 0)  
             {
                 attributes = string.Format(m_dsnString, m_reportMgrAppDataFolder);
                 // SQLConfigDataSource expects attributes as key=value pairs, each ending in a null
