@@ -105,6 +105,7 @@ namespace Sage.EstUserAccountControl.Setup.Internal
                 LogMessage(
                     SetupStrings.SearchDatabase,
                     string.Format("Exception occurred while performing Program Files search. [Msg='{0}']", ex.Message));
+				foundCount = results.FoundDatabases.Count;
 			}
 
 			long totalBytes = 0;
@@ -115,8 +116,8 @@ namespace Sage.EstUserAccountControl.Setup.Internal
 				totalBytes += db.GetTotalBytes(getFileListOption(db.FullPathDatabaseFolder), fileExistsMappedTable);
 			
 			LogMessage(SetupStrings.SearchDatabase, string.Format(SetupStrings.EstimatedSize, totalBytes));
-			// This checks the count returned by Search, not results.FoundDatabases, so a search
-			// that threw leaves foundCount at 0 and the step ends here with success.
+			// After a search that threw, foundCount holds the number of databases the scanner
+			// collected before the failure.
 			if (foundCount == 0)
 			{
 				LogMessage(SetupStrings.SearchDatabase, 
