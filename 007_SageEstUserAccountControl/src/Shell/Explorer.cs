@@ -17,11 +17,11 @@ namespace Sage.EstUserAccountControl.Shell
 		/// <param name="fullPath">Full Path.</param>
 		public static void VectorExplorerToPath(string fullPath)
 		{
-			// Explorer receives the path as a raw argument. A path containing spaces is passed
-			// without added quotes.
+			// Explorer receives the path as a raw argument. The path is wrapped in quotes so a
+			// path containing spaces stays one argument.
 			ProcessStartInfo si = new ProcessStartInfo();
 			si.FileName = "explorer.exe";
-			si.Arguments = fullPath;
+			si.Arguments = "\"" + fullPath + "\"";
 			Process.Start(si);
 		}
 
