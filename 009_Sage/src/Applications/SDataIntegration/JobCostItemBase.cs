@@ -121,7 +121,7 @@ namespace Sage.Applications.SDataIntegration
 			// Format call.
 			string strFormatter = string.Format("{{0:F{0}}}", pmPropertyMetadata.m_nMaximumFractionalDigits);
 
-			string strValue = string.Format(strFormatter, dValue);
+			string strValue = string.Format(System.Globalization.CultureInfo.InvariantCulture, strFormatter, dValue);
 			m_htProperties[strName] = strValue;
 		}
 

@@ -323,7 +323,7 @@ namespace Sage.Applications.SDataIntegration
                     jcci.LineNumber = currentLineItem.SOVLineItem;
                     jcci.PrintSequenceNumber = nPrintSequenceNumber.ToString();
                     jcci.LineDescription = currentLineItem.SOVLineItemDescription;
-                    jcci.Amount = lia.Amount.ToString();
+                    jcci.Amount = lia.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     jcci.ContractDate = this.TransactionDate;
 
                     jcciColl.Add(jcci);
