@@ -48,6 +48,11 @@ namespace Sage.Tests
                 Assert.Equal(new[] { "010:0:5000", "020:1:180", "030:2:7" },
                     items.Select(i => (string)i.Attribute("LineNumber") + ":" + (string)i.Attribute("PrintSequenceNumber") + ":" + (string)i.Attribute("Amount")).ToArray());
                 Assert.All(items.Skip(1), i => Assert.Equal("1001", (string)i.Attribute("JobCode")));
+
+                // A second job of the same contract numbers its new items after the first job's.
+                target.ReceiveMessage("JobCost", Message(server.ServerName, "Proposal", "",
+                    "<JobRecords>" + string.Format(Job, "1001", Cat("040", "", "1-Labor", "1")) + string.Format(Job, "1002", Cat("050", "", "1-Labor", "1")) + "</JobRecords>"));
+                Assert.Equal(new[] { "3", "4" }, ContractItems(server).Skip(3).Select(i => (string)i.Attribute("PrintSequenceNumber")).ToArray());
             }
         }
 
@@ -61,7 +66,9 @@ namespace Sage.Tests
                     Jobs("1001", Cat("010", "1001", "1-Labor", "10"), Cat("040", "9999", "1-Labor", "10"), Cat("050", "1002", "1-Labor", "10"))));
 
                 Assert.Contains("Status=\"Error\"", strAnswer);
-                Assert.Contains("Contract item '010' of contract '1001' is approved and cannot be changed.\nJob '9999' does not exist.", strAnswer);
+                // The approved line '010' is not sent, so only the server's answer for job 9999 comes back.
+                Assert.Contains("Job '9999' does not exist.", strAnswer);
+                Assert.DoesNotContain("'010'", strAnswer);
                 Assert.Equal(new[] { "010", "050" }, ContractItems(server).Select(i => (string)i.Attribute("LineNumber")).ToArray());
             }
         }

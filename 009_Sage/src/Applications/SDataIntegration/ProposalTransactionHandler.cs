@@ -66,7 +66,7 @@ namespace Sage.Applications.SDataIntegration
 
         /// <summary>
         /// Maps a contract, line number and job code key to its print sequence number. Reset at the
-        /// start of each CreateProposal.
+        /// start of each HandleTransaction call.
         /// </summary>
         private Dictionary<string, int> UsedContractItemPrintSequenceNumberDictionary
         {
@@ -212,6 +212,17 @@ namespace Sage.Applications.SDataIntegration
             }
         }
 
+        private bool IsApprovedLineNumber(string strLineNumber)
+        {
+            string strKey = CreateSortKey(ContractID, strLineNumber);
+            foreach (JobCostContractItem jcci in ExistingContractItems)
+            {
+                if (jcci.Status == "Approved" && CreateSortKey(jcci.ContractID, jcci.LineNumber) == strKey)
+                    return true;
+            }
+            return false;
+        }
+
         /// <summary>
         /// Scans the values, not the keys, so each candidate number costs one pass over the
         /// dictionary.
@@ -279,13 +290,16 @@ namespace Sage.Applications.SDataIntegration
         {
             // Seeded from existing items so they keep their numbers and new items never reuse
             // them. A print sequence number that is not an integer string throws here.
-            this.UsedContractItemPrintSequenceNumberDictionary = new Dictionary<string, int>();
-            foreach (JobCostContractItem jcci in ExistingContractItems)
+            if (this.UsedContractItemPrintSequenceNumberDictionary == null)
             {
-                string strKey = CreateSortKey(jcci.ContractID,
-                                              jcci.LineNumber,
-                                              jcci.JobCode);
-                this.UsedContractItemPrintSequenceNumberDictionary[strKey] = Convert.ToInt32(jcci.PrintSequenceNumber);
+                this.UsedContractItemPrintSequenceNumberDictionary = new Dictionary<string, int>();
+                foreach (JobCostContractItem jcci in ExistingContractItems)
+                {
+                    string strKey = CreateSortKey(jcci.ContractID,
+                                                  jcci.LineNumber,
+                                                  jcci.JobCode);
+                    this.UsedContractItemPrintSequenceNumberDictionary[strKey] = Convert.ToInt32(jcci.PrintSequenceNumber);
+                }
             }
 
             CategoryRecord[] crToConsolidate = job.m_craCategoryRecords;
@@ -306,6 +320,8 @@ namespace Sage.Applications.SDataIntegration
 
             foreach (LineItem currentLineItem in alItems)
             {
+                if (String.IsNullOrEmpty(currentLineItem.SOVLineItem) || IsApprovedLineNumber(currentLineItem.SOVLineItem))
+                    continue;
                 // One contract item per category. The key has no category, so all categories of a
                 // line item share one print sequence number.
                 foreach (string strCategory in currentLineItem.CategoryAmounts.Keys)
@@ -351,6 +367,7 @@ namespace Sage.Applications.SDataIntegration
             // Read before the job loop, so items posted for one job are not in this collection for
             // the next.
             this.ExistingContractItems = Sage.SData.Client.BusinessObjects.JobCostContractItemCollectionFactory.Factory.CreateNew(connJobCostContractItem);
+            this.UsedContractItemPrintSequenceNumberDictionary = null;
 
             foreach (JobRecord job in jra)
             {
