@@ -213,9 +213,10 @@ namespace Sage.Applications.SDataIntegration
             {
                 using (new STOWaitCursor())
                 {
-                    m_xdJobCostData = new XmlDocument();
+                    XmlDocument xdData = new XmlDocument();
                     string strData = GetJobCostData();
-                    m_xdJobCostData.LoadXml(strData);
+                    xdData.LoadXml(strData);
+                    m_xdJobCostData = xdData;
                 }
             }
 
