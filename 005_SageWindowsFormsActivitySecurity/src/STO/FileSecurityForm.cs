@@ -233,12 +233,8 @@ namespace Sage.Windows.Forms.ActivitySecurity.STO
 
 		private DataFolder GetDataFolder()
 		{
-			var session = SessionHelper.RetrieveSession();
-			var crsession = session as ELNETIASession;
 			var companyInfo = companyToolStripComboBox.SelectedItem as DataRowView;
-			string folder_path = companyInfo.Row[COMPANY_DATA_FOLDER].ToString();
-			return new DataFolder(folder_path, CursorMode.Locked,
-				crsession.UserName, crsession.Password, true);
+			return GetDataFolder(companyInfo.Row);
 		}
 
 		private DataFolder GetDataFolder(DataRow company)
