@@ -53,10 +53,10 @@ namespace OstIntegrator
             {
                 try
                 {
-                    string imputServer;
+                    string inputServer;
                     string inputDb;
                     int inputPathIdDividerIndex = 0;
-                    imputServer = "localhost";
+                    inputServer = "localhost";
                     inputDb = path;
                     // Scans backwards for the last backslash (char code 92), so the server part
                     // may itself hold an instance name. For "SRV\SQLEXPRESS\Proj", the server is
@@ -72,10 +72,10 @@ namespace OstIntegrator
                     // stays "localhost" and the whole path is used as the database name.
                     if (inputPathIdDividerIndex > 0)
                     {
-                        imputServer = path.Substring(0, inputPathIdDividerIndex);
-                        inputDb = path.Substring(imputServer.Length + 1);
+                        inputServer = path.Substring(0, inputPathIdDividerIndex);
+                        inputDb = path.Substring(inputServer.Length + 1);
                     }
-                    m_SqlDbConnection = new System.Data.SqlClient.SqlConnection("server=" + imputServer + "; database=" + inputDb + "; Trusted_Connection=Yes");
+                    m_SqlDbConnection = new System.Data.SqlClient.SqlConnection("server=" + inputServer + "; database=" + inputDb + "; Trusted_Connection=Yes");
                     m_SqlDbConnection.Open();
                     m_DbPath = path;
                     return true;
