@@ -159,8 +159,9 @@ namespace Sage.EstUserAccountControl.Settings
             // The existing DSN is removed only when it has a DBQ and that DBQ differs from the
             // report manager folder, compared case-insensitively. A DSN with no DBQ, or one
             // already pointing at the folder, is left in its current scope.
-            if (!string.IsNullOrEmpty(dbqValue) && 
-				string.Compare(dbqValue, m_reportMgrAppDataFolder, true, CultureInfo.CurrentCulture) != 0)
+            bool otherDatabase = !string.IsNullOrEmpty(dbqValue) && 
+				string.Compare(dbqValue, m_reportMgrAppDataFolder, true, CultureInfo.CurrentCulture) != 0;
+            if (otherDatabase)
             {
                 // Removal identifies the DSN by the "DSN=Estimate" attribute alone. The driver
                 // name must still match the one passed when the DSN is added.
@@ -179,8 +180,7 @@ namespace Sage.EstUserAccountControl.Settings
             string attributes;
             // A new DSN is added when no DBQ was found at the start, or when the old DSN was
             // removed above. The path is inserted into the DBQ slot of the template.
-            if (string.IsNullOrEmpty(dbqValue) ||
-				string.Compare(dbqValue, m_reportMgrAppDataFolder, true, CultureInfo.CurrentCulture) != 0)  
+            if (string.IsNullOrEmpty(dbqValue) || otherDatabase)  
             {
                 attributes = string.Format(m_dsnString, m_reportMgrAppDataFolder);
                 // SQLConfigDataSource expects attributes as key=value pairs, each ending in a null
