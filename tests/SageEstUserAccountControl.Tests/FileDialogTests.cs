@@ -71,6 +71,14 @@ namespace SageEstUserAccountControl.Tests
         }
 
         [Fact]
+        public void BrowseNewEstimateFolder_ShowsTheNewEstimateDialog()
+        {
+            string folder = NewFolder();
+            var shown = Dialogs.Handle(() => EstimatingFileDlgMgr.FileDlgMgr.BrowseNewEstimateFolderDlg(EstimatingDataRegistryKey.PeWin, ref folder), d => Dialogs.Click(d, "Cancel"));
+            Assert.Contains("Select New Estimate Folder", shown[0]);
+        }
+
+        [Fact]
         public void BrowseDataFileRegistration_GivesTheFolderOfTheChosenDatabaseFile()
         {
             string folder = NewFolder();

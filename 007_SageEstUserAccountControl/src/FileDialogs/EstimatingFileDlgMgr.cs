@@ -96,9 +96,7 @@ namespace Sage.EstUserAccountControl.FileDialogs
 
         bool IEstimatingFileDlgMgr.BrowseNewEstimateFolderDlg(EstimatingDataRegistryKey key, ref string initialFolder)
         {
-            // This forwards to BrowseCurrentEstimateFolderDlg rather than a separate new-estimate
-            // method. New and current estimate browsing therefore show the same dialog.
-            return EstimatingBrowseFolderDlgMgr.BrowseCurrentEstimateFolderDlg(key, ref initialFolder);
+            return EstimatingBrowseFolderDlgMgr.BrowseNewEstimateFolderDlg(key, ref initialFolder);
         }
 
         bool IEstimatingFileDlgMgr.BrowseCurrentDatabaseFolderDlg(EstimatingDataRegistryKey key, ref string initialFolder)
