@@ -83,6 +83,24 @@ namespace SageEstUserAccountControl.Tests
             }
         }
 
+        [Fact]
+        public void PtWinGlobalSetup_CopiesTheGatewayMenuIntoItsEstimateFolder()
+        {
+            string source = Paths.Estimating.InstallationFolderItem("ptwin.mnu");
+            string target = Paths.Estimating.GetFolderPathByAppItem(EstimatingSpecialFolder.EstimateFolders, EstimatingDataRegistryKey.PtWin, "ptwin.mnu");
+            File.WriteAllText(source, "menu");
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            try
+            {
+                Assert.True(((LegacySettings)PtWinSettings.Settings).ExecGlobalSetup(new Log()));
+                Assert.Equal("menu", File.ReadAllText(target));
+            }
+            finally
+            {
+                File.Delete(source);
+            }
+        }
+
         /// <summary>Writes a data file: one header layout (H1) with one row of the given columns.</summary>
         private static void writeDataFile(string fullPath, params string[] columnsAndValues)
         {

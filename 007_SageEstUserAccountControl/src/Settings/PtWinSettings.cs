@@ -247,9 +247,9 @@ namespace Sage.EstUserAccountControl.Settings
 
             // Setup the Gateway menu file location
             srcFile = Sage.Configuration.Paths.Estimating.InstallationFolderItem(GatewayMenuFile);
-            // The menu file is placed in the installation folder under this application's settings
+            // The menu file is placed in the estimate folders under this application's settings
             // id, not in the log folder.
-            destFile = Sage.Configuration.Paths.Estimating.GetFolderPathByAppItem(EstimatingSpecialFolder.Installation, SettingsId, GatewayMenuFile);
+            destFile = Sage.Configuration.Paths.Estimating.GetFolderPathByAppItem(EstimatingSpecialFolder.EstimateFolders, SettingsId, GatewayMenuFile);
             CopyFile(writer, srcFile, destFile);
 
             #endregion
