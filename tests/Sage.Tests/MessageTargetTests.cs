@@ -70,6 +70,8 @@ namespace Sage.Tests
                 Assert.Contains("Job '9999' does not exist.", strAnswer);
                 Assert.DoesNotContain("'010'", strAnswer);
                 Assert.Equal(new[] { "010", "050" }, ContractItems(server).Select(i => (string)i.Attribute("LineNumber")).ToArray());
+                // A message that is no string is refused in an error reply too.
+                Assert.Contains("Status=\"Error\"", new SSE.SDataMessageTarget().ReceiveMessage("JobCost", 42));
             }
         }
 

@@ -27,10 +27,10 @@ namespace Sage.Applications.SDataIntegration
         /// </summary>
         public string ReceiveMessage(string strMessageType, object message)
         {
-            string strXML = (string)message;
-
             try
             {
+                string strXML = (string)message;
+
                 XmlDocument xMessage = new XmlDocument();
                 xMessage.LoadXml(strXML);
 
