@@ -45,11 +45,15 @@ namespace SageInstallSparrowSDK.Tests
             var max = Patch.LoadXML(manifest).Products[0].Files.Select(f => f.MaxVersion).ToArray();
             Assert.Equal(new[] { "2.3.4.4", "9.0", "1.0", "9.0", "9.0" }, max);
 
-            // An entry without a source type reads, but cannot be written: the manifest stays as it was.
-            string written = File.ReadAllText(manifest).Replace("<SourceType>LOCAL</SourceType>", "");
-            File.WriteAllText(manifest, written);
-            Assert.ThrowsAny<System.InvalidOperationException>(() => automator.Execute());
+            // An entry without a source type reads as a local file and is written back as one.
+            string written = File.ReadAllText(manifest);
+            File.WriteAllText(manifest, written.Replace("<SourceType>LOCAL</SourceType>", ""));
+            Assert.True(automator.Execute());
             Assert.Equal(written, File.ReadAllText(manifest));
+
+            // An update folder that does not exist is not taken.
+            Assert.False(new PMDVersionAutomator(VERSIONING_ACTION.SET_MAX_BY_SOURCE_UPDATE,
+                VERSIONING_METHOD.SET_MAX_EQUALS_MINUS_ONE, manifest, "", Path.Combine(root, "missing"), "").Execute());
             Directory.Delete(root, true);
         }
     }

@@ -46,7 +46,8 @@ namespace Sage.Install.SparrowSDK.CoreObjects
         private bool bIgnoreDateTimeCheck;
         public PatchFile()
         {
-            
+            // An entry read without a SourceType is a file system source.
+            eSourceType = PF_SOURCE_TYPE.LOCAL;
         }
       
      

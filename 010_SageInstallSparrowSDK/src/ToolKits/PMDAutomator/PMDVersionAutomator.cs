@@ -67,8 +67,8 @@ namespace Sage.Install.SparrowSDK.ToolKits.PMDAutomator
                                     String SecondaryUpdateFolder)
         {
             _bApply = false;
-            _sSourceUpdateFolder = SourceUpdateFolder;
-            _sSecondaryUpdateFolder = SecondaryUpdateFolder;
+            this.SourceUpdateFolder = SourceUpdateFolder;
+            this.SecondaryUpdateFolder = SecondaryUpdateFolder;
             // With no manifest given, PatchManifest.xml inside the matching update folder is used.
             if (SourcePMD == "")
             {
