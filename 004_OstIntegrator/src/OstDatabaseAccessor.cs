@@ -223,8 +223,8 @@ namespace OstIntegrator
         }
 
         /// <summary>
-        /// Returns "" if the connection fails. Otherwise the prefix comes from the connection's
-        /// WorkstationId, not from the server argument.
+        /// Returns "" if the connection fails. Otherwise the prefix is the connection's server
+        /// (its DataSource).
         /// </summary>
         public string GetOstFullPathString(string server, string database)
         {
@@ -235,7 +235,7 @@ namespace OstIntegrator
             {
                 connTest = new SqlConnection("server=" + server + "; database=" + database + "; Trusted_Connection=Yes");
                 connTest.Open();
-                databasePath = connTest.WorkstationId + "\\" + connTest.Database;
+                databasePath = connTest.DataSource + "\\" + connTest.Database;
                 connTest.Close();
             }
             catch (System.Exception)
