@@ -175,11 +175,11 @@ namespace Sage.ELNETIA.EstimatingInterface
 							address.PostalCode = jobLine[Strings.JcJobColumnZip].ToString();
 
 							string jobSize = jobLine[Strings.JcJobColumnSize].ToString();
-							// Job size is copied only if its text is at most 8 characters, and the
-							// unit only if at most 4. Longer values are left off the estimate
-							// instead of being truncated. Non-numeric size text still throws on
-							// conversion.
-							if (jobSize.Length <= JobSizeLimit)
+							// Job size is copied only if its text is at most 8 characters and not
+							// empty, and the unit only if at most 4. Longer values are left off the
+							// estimate instead of being truncated. Non-numeric size text still
+							// throws on conversion.
+							if (jobSize.Length != 0 && jobSize.Length <= JobSizeLimit)
 								project.JobSize = Convert.ToInt32(jobSize, CultureInfo.InvariantCulture);
 							string jobSizeDesc = jobLine[Strings.JcJobColumnSizeDescription].ToString();
 							if (jobSizeDesc.Length <= JobSizeDescLimit)
@@ -633,8 +633,15 @@ namespace Sage.ELNETIA.EstimatingInterface
 			}
 			catch(Exception e)
 			{
-				// Close pecom interface.
-				m_pecomServer.Estimates.Close(estName);
+				// Close pecom interface; a server never created or an estimate never opened has
+				// nothing to close.
+				try
+				{
+					m_pecomServer.Estimates.Close(estName);
+				}
+				catch (Exception)
+				{
+				}
 				m_auditLog.AddAuditEntry("ProcessEstimate Exception - " + e.Message);
 				MessageBox.Show(parent, Strings.ErrorUnableToLoadJobCostInfo + Environment.NewLine + Environment.NewLine + e.Message, Strings.ImportMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				pd.Dispose();

@@ -55,7 +55,8 @@ namespace SageELNETIAEstimatingInterface.Tests
         public void CreateEstimate_BehindTheLicenceCheck_WritesTheJobIntoTheNewEstimate()
         {
             JobCost.OpenCompany("INSERT INTO FORMATS VALUES (16, '##-###');" +
-                "INSERT INTO JCM_MASTER_JOB VALUES ('10-001', 'Office', '1', '100 Main St', 'Suite 2', 'Springfield', 'OR', '97477', 12000, 'SF');");
+                "INSERT INTO JCM_MASTER_JOB VALUES ('10-001', 'Office', '1', '100 Main St', 'Suite 2', 'Springfield', 'OR', '97477', 12000, 'SF');" +
+                "INSERT INTO JCM_MASTER_JOB (JOB, JDESC, JCSTACC) VALUES ('10-002', 'Shed', '1');");
             string path = Path.Combine(Path.GetTempPath(), "New " + Guid.NewGuid().ToString("N"));
             object wrapper = JobCost.NewWrapper();
             JobCost.Set(wrapper, "EstimateName", path);
@@ -77,6 +78,14 @@ namespace SageELNETIAEstimatingInterface.Tests
             var address = (XmlElement)project.SelectSingleNode("Address");
             Assert.Equal("100 Main St\r\nSuite 2", address.GetAttribute("Address"));
             Assert.Equal("97477", address.GetAttribute("PostalCode"));
+
+            // A job without a size is created too.
+            JobCost.Set(wrapper, "EstimateName", path + " 2");
+            JobCost.Set(wrapper, "JcJobId", "10002");
+            bool created = false;
+            using (var parent = new Form())
+                Assert.Empty(Dialogs.Handle(() => created = (bool)JobCost.Call(wrapper, "CreateEstimate", parent)));
+            Assert.True(created);
         }
     }
 }

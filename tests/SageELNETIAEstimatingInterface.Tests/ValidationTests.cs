@@ -155,6 +155,20 @@ INSERT INTO JCM_MASTER_CATEGORY (CJOB, CEXTRA, CPHASE, CAT, CUDESC, CSTATUS) VAL
                 "(SELECT COUNT(*) FROM JCM_MASTER_CATEGORY), (SELECT COUNT(*) FROM JCM_MASTER_EXTRA)"));
         }
 
+        [Fact]
+        public void WithoutTheEstimatingServer_TheImportIsReportedAsFailed()
+        {
+            JobCost.OpenCompany(Rows);
+            // The server as made behind the licence check: none here (no ole32).
+            object wrapper = JobCost.NewWrapper();
+            wrapper.GetType().GetField("m_pecomServer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wrapper, null);
+            object[] args = { Estimate(), "J1", (short)0, false, false, 0, false, "", true, null };
+
+            var shown = Dialogs.Handle(() => JobCost.Call(wrapper, "ProcessEstimate", args), box => box.DialogResult = DialogResult.OK);
+            Assert.False((bool)args[8]);
+            Assert.Single(shown);
+        }
+
         /// <summary>Imports the estimate for job J1 with extras from the item's location; gives the rows
         /// (Phase_Item|CostCode_Category|Problem) of the report window, which it closes, or null when none opened.</summary>
         private static bool Import(string estimate, out List<string> shown, out List<string> report, params Action<Form>[] steps)
