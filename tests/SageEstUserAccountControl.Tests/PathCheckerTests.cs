@@ -60,6 +60,8 @@ namespace SageEstUserAccountControl.Tests
             var path = new PathString("/home/x/y.pee");
             Assert.Equal("/home/x/", path.GetAbsoluteDirectory());
             Assert.Equal("y.pee", path.GetFileName());
+            // Equal paths differing in case are one key.
+            Assert.True(new System.Collections.Generic.HashSet<PathString> { path }.Contains(new PathString("/HOME/X/Y.PEE")));
             Assert.Equal(PathCheckFlags.PathIsDirectory | PathCheckFlags.Notify, PathCheckFlags.vistaPath | PathCheckFlags.optionPath);
         }
     }

@@ -641,15 +641,14 @@ namespace Sage.EstUserAccountControl.PathChecker
 			}
 
 			PathString ps = obj as PathString;
-			// Compares case-insensitively in the current culture, while GetHashCode is
-			// case-sensitive, so equal paths differing in case can hash differently.
+			// Compares case-insensitively in the current culture, as GetHashCode hashes.
 			return (ps != null) && string.Compare(Path, ps.Path, true, System.Globalization.CultureInfo.CurrentCulture) == 0;
 		}
 	
 		public override int GetHashCode()
 		{
-			// Throws NullReferenceException when the path was never set.
-			return Path.GetHashCode();
+			// Throws ArgumentNullException when the path was never set.
+			return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Path);
 		}
 
 		public string ConvertToShortPath()
